@@ -1,0 +1,58 @@
+// Stand-in for WSANative's interstitial (video) ads: no network; a requested ad of an initialised network is ready at once and is watched to the end.
+using System;
+using System.Collections.Generic;
+
+namespace CI.WSANative.Advertising
+{
+    public enum WSAInterstitialAdType
+    {
+        Microsoft,
+        Vungle
+    }
+
+    public static class WSANativeInterstitialAd
+    {
+        private static readonly HashSet<WSAInterstitialAdType> initialised = new HashSet<WSAInterstitialAdType>();
+        private static readonly HashSet<WSAInterstitialAdType> ready = new HashSet<WSAInterstitialAdType>();
+
+        public static event Action<WSAInterstitialAdType> AdReady;
+        public static event Action<WSAInterstitialAdType> Completed;
+
+        // A stand-in video is never left before its end, so this is never raised.
+#pragma warning disable 67
+        public static event Action<WSAInterstitialAdType> Cancelled;
+#pragma warning restore 67
+
+        public static void Initialise(WSAInterstitialAdType adType, string appId, string adUnitId)
+        {
+            initialised.Add(adType);
+        }
+
+        // An ad network that was never initialised has nothing to request.
+        public static void RequestAd(WSAInterstitialAdType adType)
+        {
+            if (!initialised.Contains(adType))
+            {
+                return;
+            }
+            ready.Add(adType);
+            if (AdReady != null)
+            {
+                AdReady(adType);
+            }
+        }
+
+        // Only a ready ad is shown; it plays to the end and is spent.
+        public static void ShowAd(WSAInterstitialAdType adType)
+        {
+            if (!ready.Remove(adType))
+            {
+                return;
+            }
+            if (Completed != null)
+            {
+                Completed(adType);
+            }
+        }
+    }
+}
