@@ -19,12 +19,10 @@ namespace ChartboostSDK
         public static event Action<CBLocation> willDisplayVideo;
 
         // A stand-in video is never clicked nor left before its end, so these are never raised.
-#pragma warning disable 67
         public static event Action<CBLocation, CBClickError> didFailToRecordClick;
         public static event Action<CBLocation> didDismissRewardedVideo;
         public static event Action<CBLocation> didClickRewardedVideo;
         public static event Action didPauseClickForConfirmation;
-#pragma warning restore 67
 
         public static void CreateWithAppId(string appId, string appSignature)
         {

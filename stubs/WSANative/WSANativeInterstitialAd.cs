@@ -19,9 +19,7 @@ namespace CI.WSANative.Advertising
         public static event Action<WSAInterstitialAdType> Completed;
 
         // A stand-in video is never left before its end, so this is never raised.
-#pragma warning disable 67
         public static event Action<WSAInterstitialAdType> Cancelled;
-#pragma warning restore 67
 
         public static void Initialise(WSAInterstitialAdType adType, string appId, string adUnitId)
         {
