@@ -50,6 +50,7 @@ namespace UnityEngine
         public static DeviceType deviceType { get; set; } = DeviceType.Handheld;
         public static string deviceModel { get; set; } = "";
         public static string graphicsDeviceName { get; set; } = "";
+        public static string deviceUniqueIdentifier { get; set; } = "device-0001";
     }
 
     public static class Debug

@@ -71,6 +71,7 @@ namespace UnityEngine
         internal MonoBehaviour owner;
         internal System.Collections.Generic.Stack<IEnumerator> stack = new System.Collections.Generic.Stack<IEnumerator>();
         internal object waitingOn;
+        internal int frame;
         internal bool done;
     }
 

@@ -44,7 +44,7 @@ namespace UnityEngine
 
         internal static void Register(GameObject g) { objects.Add(g); }
 
-        internal static IEnumerable<GameObject> Live() { return objects.Where(g => !g.destroyed); }
+        public static IEnumerable<GameObject> Live() { return objects.Where(g => !g.destroyed); }
 
         /// <summary>Builds a scene: objects made inside get their fields filled, then Awake and OnEnable.</summary>
         public static void BuildScene(Action builder)
@@ -160,6 +160,7 @@ namespace UnityEngine
                 object y = top.Current;
                 if (y is IEnumerator nested) { co.stack.Push(nested); continue; }
                 co.waitingOn = y is WaitForSeconds w ? (object)(Time.time + w.seconds) : y;
+                co.frame = Time.frameCount;
                 return;
             }
             co.done = true;
@@ -172,7 +173,7 @@ namespace UnityEngine
                 case float until: return Time.time >= until - 1e-4f;
                 case AsyncOperation op: return op.isDone;
                 case Coroutine other: return other.done;
-                default: return true;
+                default: return Time.frameCount > co.frame;
             }
         }
 

@@ -1,0 +1,21 @@
+// The start program: builds the loader scene with the start flags, then runs typed commands from
+// standard input.
+using System;
+using System.Linq;
+
+public static class Program
+{
+    public static int Main(string[] args)
+    {
+        string refused = args.FirstOrDefault(a => Scenes.TestOnlyFlags.Contains(a));
+        if (refused != null)
+        {
+            Console.WriteLine(refused + " is not a start flag: that edition comes from the store.");
+            return 2;
+        }
+        Scenes.Boot(args);
+        string line;
+        while ((line = Console.ReadLine()) != null && Commands.Run(line)) { }
+        return 0;
+    }
+}
