@@ -95,6 +95,8 @@ namespace UnityEngine
 
         public void LookAt(Transform target) { LookAt(target.position); }
 
+        public void LookAt(Transform target, Vector3 worldUp) { LookAt(target.position); }
+
         public void LookAt(Vector3 worldPosition)
         {
             Vector3 dir = worldPosition - position;
