@@ -1,0 +1,37 @@
+using UnityEngine;
+
+/// <summary>
+/// Fades its panel out over FadeTime seconds; the panel is opaque again each time it is shown.
+/// </summary>
+public class FadeTweener : MonoBehaviour
+{
+    public CanvasGroup FadeCanvasGroup;
+    public float FadeTime = 1.0f;
+
+    bool Fading;
+
+    void OnEnable()
+    {
+        Fading = false;
+        FadeCanvasGroup.alpha = 1;
+    }
+
+    public void BeginFadeOut()
+    {
+        FadeCanvasGroup.alpha = 1;
+        Fading = true;
+    }
+
+    void Update()
+    {
+        if (Fading == false)
+        {
+            return;
+        }
+        FadeCanvasGroup.alpha = Mathf.Clamp01(FadeCanvasGroup.alpha - Time.deltaTime / FadeTime);
+        if (FadeCanvasGroup.alpha <= 0)
+        {
+            Fading = false;
+        }
+    }
+}

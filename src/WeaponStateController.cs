@@ -1,0 +1,31 @@
+using UnityEngine;
+
+/// <summary>
+/// The ranger's weapon: drawn (gunOn) or in the holster, the compound bow or the gun, and the clips
+/// and bullets that MainLoop.PrefsUpdate loads. Holstering and drawing can be asked every frame.
+/// </summary>
+public class WeaponStateController : MonoBehaviour
+{
+    public bool gunOn;
+    public bool CompoundBowOn;
+    public bool UnlimitedClips;
+    public int GunClipsNo;
+    public int bullets;
+
+    public GameObject GunObj;
+    public GameObject CompoundBowObj;
+
+    public void HolsterGun()
+    {
+        gunOn = false;
+        GunObj.SetActive(false);
+        CompoundBowObj.SetActive(false);
+    }
+
+    public void UnHolsterGun()
+    {
+        gunOn = true;
+        GunObj.SetActive(CompoundBowOn == false);
+        CompoundBowObj.SetActive(CompoundBowOn);
+    }
+}
