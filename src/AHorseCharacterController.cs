@@ -11,8 +11,7 @@ public class AHorseCharacterController : MonoBehaviour
     public Transform HumanTransform;
     public AudioSource WhistleSound;
     public SceneController SceneController;
-    public float HorseRunSpeed = 8.0f;
-
+    const float HorseRunSpeed = 8.0f;
     const float HorseStopDistance = 3.0f;
 
     public void Whistle()
@@ -40,7 +39,12 @@ public class AHorseCharacterController : MonoBehaviour
             HorseWhistled = false;
             return;
         }
+        float Step = HorseRunSpeed * Time.deltaTime;
+        if (Step > Distance - HorseStopDistance)
+        {
+            Step = Distance - HorseStopDistance;
+        }
         transform.rotation = Quaternion.LookRotation(ToRanger);
-        transform.position += ToRanger.normalized * Mathf.Min(HorseRunSpeed * Time.deltaTime, Distance - HorseStopDistance);
+        transform.position += ToRanger.normalized * Step;
     }
 }

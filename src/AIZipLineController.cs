@@ -8,12 +8,12 @@ public class AIZipLineController : MonoBehaviour
 {
     public Transform ZipLineStartTransform;
     public Transform ZipLineEndTransform;
-    public float ZipLineSpeed = 12.0f;
 
     public AIHumanCharacterController AIHumanCharacterController;
     public SceneController SceneController;
 
     const float StrapOnDistance = 4.0f;
+    const float ZipLineSpeed = 12.0f;
 
     bool ZipLineRiding;
 

@@ -8,11 +8,13 @@ using UnityEngine;
 public class DayNight : MonoBehaviour
 {
     public float timeInHours;
-    public float dayStartHour = 6.0f;
     public float dayLengthInMinutes = 24.0f;
     public Transform DayNightTransform;
     public TimeOfDayTransition[] timeOfDayTransitions;
     public SceneController SceneController;
+
+    // A new day starts at dawn.
+    const float DayStartHour = 6.0f;
 
     TimeOfDayTransition currentTransition;
     EnvironmentState fromState = new EnvironmentState();
@@ -22,7 +24,7 @@ public class DayNight : MonoBehaviour
     /// </summary>
     public void ResetTimeofDay()
     {
-        timeInHours = dayStartHour;
+        timeInHours = DayStartHour;
         currentTransition = null;
     }
 

@@ -1,12 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// Fades its panel out over FadeTime seconds; the panel is opaque again each time it is shown.
+/// Fades its panel out over a second; the panel is opaque again each time it is shown.
 /// </summary>
 public class FadeTweener : MonoBehaviour
 {
     public CanvasGroup FadeCanvasGroup;
-    public float FadeTime = 1.0f;
+
+    // Seconds to fade, within the 1.25 s that NGUIMessages waits before hiding the map.
+    const float FadeTime = 1.0f;
 
     bool Fading;
 

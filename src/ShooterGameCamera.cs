@@ -88,7 +88,17 @@ public class ShooterGameCamera : MonoBehaviour
 
         if ((EasyControls == true || BikeRide == true) && LookX == 0 && LookY == 0)
         {
-            angleH += Mathf.DeltaAngle(angleH, HumanTransform.eulerAngles.y) * Mathf.Clamp01(FollowRate * Time.deltaTime);
+            // The shorter way round to the ranger's heading.
+            float Turn = (HumanTransform.eulerAngles.y - angleH) % 360.0f;
+            if (Turn > 180.0f)
+            {
+                Turn -= 360.0f;
+            }
+            if (Turn < -180.0f)
+            {
+                Turn += 360.0f;
+            }
+            angleH += Turn * Mathf.Clamp01(FollowRate * Time.deltaTime);
             angleV = Mathf.Lerp(angleV, 0, FollowRate * Time.deltaTime);
         }
         angleV = Mathf.Clamp(angleV, -60, 60);
