@@ -18,6 +18,9 @@ public class DayNight : MonoBehaviour
 
     TimeOfDayTransition currentTransition;
     EnvironmentState fromState = new EnvironmentState();
+    // The sky last set here; it starts as the day sky.
+    float skyboxBlendNow;
+    Color skyboxTintNow = Color.white;
 
     /// <summary>
     /// Back to the morning of a new day.
@@ -85,21 +88,20 @@ public class DayNight : MonoBehaviour
             fromState.fogColor = RenderSettings.fogColor;
             fromState.fogStart = RenderSettings.fogStartDistance;
             fromState.fogEnd = RenderSettings.fogEndDistance;
-            if (RenderSettings.skybox != null)
-            {
-                fromState.skyboxBlendValue = RenderSettings.skybox.GetFloat("_Blend");
-                fromState.skyboxTintColor = RenderSettings.skybox.GetColor("_Tint");
-            }
+            fromState.skyboxBlendValue = skyboxBlendNow;
+            fromState.skyboxTintColor = skyboxTintNow;
         }
 
         RenderSettings.ambientLight = Color.Lerp(fromState.ambientLight, Window.ambientLight, Progress);
         RenderSettings.fogColor = Color.Lerp(fromState.fogColor, Window.fogColor, Progress);
         RenderSettings.fogStartDistance = Mathf.Lerp(fromState.fogStart, Window.fogStart, Progress);
         RenderSettings.fogEndDistance = Mathf.Lerp(fromState.fogEnd, Window.fogEnd, Progress);
+        skyboxBlendNow = Mathf.Lerp(fromState.skyboxBlendValue, Window.skyboxBlendValue, Progress);
+        skyboxTintNow = Color.Lerp(fromState.skyboxTintColor, Window.skyboxTintColor, Progress);
         if (RenderSettings.skybox != null)
         {
-            RenderSettings.skybox.SetFloat("_Blend", Mathf.Lerp(fromState.skyboxBlendValue, Window.skyboxBlendValue, Progress));
-            RenderSettings.skybox.SetColor("_Tint", Color.Lerp(fromState.skyboxTintColor, Window.skyboxTintColor, Progress));
+            RenderSettings.skybox.SetFloat("_Blend", skyboxBlendNow);
+            RenderSettings.skybox.SetColor("_Tint", skyboxTintNow);
         }
     }
 }

@@ -10,6 +10,8 @@ namespace UnityEngine
         public static float fogStartDistance { get; set; }
         public static float fogEndDistance { get; set; } = 300f;
         public static Color ambientLight { get; set; } = new Color(0.2f, 0.2f, 0.2f, 1f);
+        public static Color fogColor { get; set; } = new Color(0.5f, 0.5f, 0.5f, 1f);
+        public static Material skybox { get; set; }
     }
 
     public static class QualitySettings
