@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using Rewired;
-using UnityEngine.SocialPlatforms;
-using VacuumShaders.TerrainToMesh;
 using UnityEngine.UI;
 using UnityStandardAssets.Vehicles.Car;
 

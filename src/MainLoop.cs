@@ -2,8 +2,6 @@ using UnityEngine;
 using System;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
-using UnityEngine.SocialPlatforms;
-using UnityEngine.SocialPlatforms.GameCenter;
 
 using UnityEngine.AI;
 using Rewired;

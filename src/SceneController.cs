@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Rewired;
-using Stores;
 
 #if UNITY_PURCHASING
 using UnityEngine.Purchasing;
