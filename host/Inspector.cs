@@ -13,7 +13,19 @@ public static class Inspector
 
     public const int DefaultLength = 16;
 
-    public static void Fill(MonoBehaviour script)
+    /// <summary>Fills a new scene's scripts, then links the scripts of the scenes before it to its
+    /// scripts, as if they all stood in one scene.</summary>
+    public static void Fill(List<MonoBehaviour> scene)
+    {
+        foreach (MonoBehaviour script in scene) Fill(script);
+        foreach (MonoBehaviour script in EngineLoop.Live().SelectMany(g => g.GetComponents<MonoBehaviour>()).Except(scene).ToList())
+            foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+                if (f.FieldType.Assembly.GetName().Name == "Game" && typeof(MonoBehaviour).IsAssignableFrom(f.FieldType)
+                    && f.GetValue(script) as UnityEngine.Object == null && f.GetCustomAttribute<HideInInspector>() == null)
+                    f.SetValue(script, Blank(f.FieldType, null));
+    }
+
+    static void Fill(MonoBehaviour script)
     {
         Type type = script.GetType();
         if (type.Assembly.GetName().Name != "Game") return;

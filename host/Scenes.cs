@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityStandardAssets.Vehicles.Car;
+using DigitalRuby.RainMaker;
 
 public static class Scenes
 {
@@ -16,6 +18,9 @@ public static class Scenes
     {
         EngineLoop.Reset();
         EngineLoop.FillFields = Inspector.Fill;
+        Resources.FolderTypes["PlayerMesh"] = typeof(Mesh);
+        Resources.FolderTypes["Materials"] = typeof(Material);
+        Register();
         LoadMainLoop loader = null;
         EngineLoop.BuildScene(() => loader = Loader(flags));
         return loader;
@@ -52,5 +57,94 @@ public static class Scenes
         loader.PlayFabControl.LoadDataObj = new GameObject("LoadDataObj");
         loader.PlayFabControl.LoadDataObj.SetActive(false);
         return loader;
+    }
+
+    static void Register()
+    {
+        SceneManager.Register("MainMenu - Plants", () => Obj("LightmapPlants", "LightmappingPlants", typeof(LightmapPlants)));
+        SceneManager.Register("MainMenu - Trees", () => Obj("LightmapTrees", "LightmappingTrees", typeof(LightmapTrees)));
+        SceneManager.Register("Scene", Game);
+        SceneManager.Register("Scene 4x4", Game);
+        SceneManager.Register("MainMenu", Menu);
+        SceneManager.Register("AnimalsSafari", () => Animals("SafariAnimals", Safari));
+        SceneManager.Register("Animals4x4Safari", () => Animals("SafariAnimals", Safari));
+        SceneManager.Register("AnimalsIceAge", () => Animals("IceAgeAnimals", "Bear", "Wolf", "Mammoth", "Megaloceros", "Sabertooth", "WoolyRhino", "Doedicurus", "Diatryma"));
+        SceneManager.Register("AnimalsDinosaur", () => Animals("DinoAnimals", "Dilophosaurus", "TRex", "Triceratops", "Parasaurolophus", "Euoplocephalus", "Spinosaurus", "Dimetrodon"));
+        SceneManager.Register("AnimalsTrophy", () => Animals("TrophyAnimals", "Bear 0", "Wolf 0", "Badger", "Bison", "Fox", "Mallard 0", "Moose", "Squirrel", "Stag", "WildBoar 0"));
+    }
+
+    static readonly string[] Safari = { "Elephant", "Giraffe", "Reedbuck", "Wildebeast", "Zebra", "Rhino", "Lion", "Lioness", "Lemur", "Ostrich", "Warthog", "Buffalo" };
+
+    /// <summary>A scene object carrying scripts, named and tagged as the code looks for it.</summary>
+    public static GameObject Obj(string name, string tag, params Type[] scripts)
+    {
+        GameObject obj = new GameObject(name, scripts);
+        if (tag != null) obj.tag = tag;
+        return obj;
+    }
+
+    /// <summary>The game scene: the round's main loop, the ranger, vehicles, HUD and scenery.</summary>
+    static void Game()
+    {
+        Obj("MainLoop", null, typeof(MainLoop));
+        Obj("SceneController", null, typeof(SceneController));
+        Obj("NGUIMessages", null, typeof(NGUIMessages));
+        Obj("GameControlScripts", null, typeof(GameControlScripts));
+        Obj("TVControlsGame", null, typeof(TVControlsGame));
+        Obj("Ranger", "Player", typeof(AIHumanCharacterController), typeof(WeaponStateController), typeof(HolsterGun), typeof(Quest));
+        Obj("Main Camera", "MainCamera", typeof(Camera), typeof(ShooterGameCamera), typeof(NightVisionEffect));
+        Obj("Bike", null, typeof(CarController), typeof(BikeMain));
+        Obj("Jeep", null, typeof(CarMain));
+        Obj("RiverBoat", null, typeof(RiverBoatMain));
+        Obj("Horse", null, typeof(AHorseCharacterController));
+        Obj("PortalMirror", "PortalMirror", typeof(AIPortalMirror));
+        Obj("ZipLine", null, typeof(AIZipLineController));
+        Obj("StarBurst", null, typeof(StarBurstController));
+        Obj("Ragdoll", null, typeof(RagdollInstantiator));
+        Obj("FadeTweener", null, typeof(FadeTweener));
+        Obj("AudioOneShot", null, typeof(AudioOneShot));
+        Obj("DayNight", null, typeof(DayNight), typeof(SetDayNight));
+        Obj("Scenery", null, typeof(Scenery));
+        Obj("ScenearyItems", "ScenearyItems", typeof(ScenearyItems));
+        Obj("TutorialParts", "TutorialParts");
+        Obj("Rain", null, typeof(RainScript), typeof(Rain));
+        Obj("GunAimer", null, typeof(GunAimer));
+        Obj("AndroidFacebookHost", null, typeof(AndroidFacebookHost));
+    }
+
+    /// <summary>The menu scene: its main loop with the theme music first, then the menu's scripts.</summary>
+    static void Menu()
+    {
+        Obj("MenuMainLoop - Theme Music", "MenuMainLoop", typeof(AudioSource), typeof(MenuMainLoop));
+        Obj("MainMenuController", null, typeof(MainMenuController));
+        Obj("LanguageChange", null, typeof(LanguageChange));
+        Obj("ChooseControlSystem", null, typeof(ChooseControlSystem));
+        Obj("ContentArrows", null, typeof(ContentArrows));
+        TryMe tryMe = Obj("TryMe", null, typeof(TryMe)).GetComponent<TryMe>();
+        Allow(tryMe.AndroidTryMe, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12);
+        Allow(tryMe.KindleTryMe, 2, 4, 6, 7, 9, 10);
+        Allow(tryMe.AmazonUnderTryMe, 4, 7, 9);
+        Allow(tryMe.IOSTryMe, 2, 4, 6, 7, 9, 10, 12);
+        Allow(tryMe.MacTryMe, 2, 4, 7, 9, 12);
+        Obj("TVControls", null, typeof(TVControls));
+        Obj("OurStoreKitEventListener", null, typeof(OurStoreKitEventListener));
+        Obj("ChartboostManager", null, typeof(ChartboostManager));
+        Obj("W10Ads", null, typeof(W10Ads));
+        Obj("LifeStreetAds", null, typeof(LifeStreetAds));
+        Obj("GameADCAdManager", null, typeof(GameADCAdManager));
+        Obj("OurAds", null, typeof(OurAds));
+    }
+
+    /// <summary>The cross-promotion slots a store allows (the titles it sells).</summary>
+    static void Allow(bool[] slots, params int[] allowed)
+    {
+        foreach (int slot in allowed) slots[slot] = true;
+    }
+
+    /// <summary>An animals scene: the parent the map finds by tag, with its animals by name.</summary>
+    static void Animals(string tag, params string[] names)
+    {
+        GameObject parent = Obj(tag, tag);
+        foreach (string name in names) new GameObject(name).transform.parent = parent.transform;
     }
 }

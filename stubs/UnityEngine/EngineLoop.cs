@@ -18,8 +18,8 @@ namespace UnityEngine
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static List<MonoBehaviour> sceneAdded;
 
-        /// <summary>The host's Inspector-data fill, run on each script of a scene before its Awake.</summary>
-        public static Action<MonoBehaviour> FillFields;
+        /// <summary>The host's Inspector-data fill, run on the scripts of a new scene before their Awake.</summary>
+        public static Action<List<MonoBehaviour>> FillFields;
 
         /// <summary>Run after LateUpdate: the frame's render (cameras' OnPreRender/OnPostRender).</summary>
         public static Action Render;
@@ -54,7 +54,7 @@ namespace UnityEngine
             List<MonoBehaviour> added = sceneAdded;
             try { builder(); }
             finally { sceneAdded = outer; }
-            foreach (MonoBehaviour b in added) FillFields?.Invoke(b);
+            FillFields?.Invoke(added);
             foreach (MonoBehaviour b in added)
                 if (!b.destroyed && b.gameObject.activeInHierarchy) Wake(b);
         }
@@ -104,6 +104,7 @@ namespace UnityEngine
         public static bool Call(MonoBehaviour b, string name, object arg)
         {
             MethodInfo m = Method(b.GetType(), name);
+            if (Environment.GetEnvironmentVariable("TRACE") != null && m != null) Console.Error.WriteLine("call " + b.GetType().Name + "." + name);
             if (m == null) return false;
             object[] args = m.GetParameters().Length == 0 ? null : new[] { arg };
             try
