@@ -8,7 +8,7 @@ using UnityEngine.SceneManagement;
 using UnityStandardAssets.Vehicles.Car;
 using DigitalRuby.RainMaker;
 
-public static class Scenes
+public static partial class Scenes
 {
     /// <summary>Flags that only a test may set: the start program refuses them (purchase rule).</summary>
     public static readonly string[] TestOnlyFlags = { "AllUnlockedVersion", "AmazonUnderVersion" };
