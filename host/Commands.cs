@@ -47,7 +47,8 @@ public static class Commands
         catch (Exception e)
         {
             if (e is TargetInvocationException && e.InnerException != null) e = e.InnerException;
-            Console.WriteLine(e.GetType().Name + ": " + e.Message);
+            string at = (e.StackTrace ?? "").Split('\n').FirstOrDefault()?.Trim();
+            Console.WriteLine(e.GetType().Name + ": " + e.Message + (string.IsNullOrEmpty(at) ? "" : "\n  " + at));
         }
         return true;
     }

@@ -9,9 +9,17 @@ using UnityEngine;
 public static class Inspector
 {
     /// <summary>How many elements a null array gets, by "Type.Field"; others get DefaultLength.</summary>
-    public static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>();
+    public static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
+    {
+        // The 4x4 maps copy 130 spawn points into the other tables (SceneController.Start).
+        ["SceneController.Safari4x4SpawnTransform"] = 130,
+        ["SceneController.DinoSpawnTransform"] = 130,
+        ["SceneController.SafariSpawnTransform"] = 130,
+        ["SceneController.HumanSpawnTransform"] = 130,
+    };
 
-    public const int DefaultLength = 16;
+    /// <summary>The most elements any script indexes (TVControls walks 72 upgrade buttons).</summary>
+    public const int DefaultLength = 72;
 
     /// <summary>Fills a new scene's scripts, then links the scripts of the scenes before it to its
     /// scripts, as if they all stood in one scene.</summary>
@@ -21,7 +29,7 @@ public static class Inspector
         foreach (MonoBehaviour script in EngineLoop.Live().SelectMany(g => g.GetComponents<MonoBehaviour>()).Except(scene).ToList())
             foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
                 if (f.FieldType.Assembly.GetName().Name == "Game" && typeof(MonoBehaviour).IsAssignableFrom(f.FieldType)
-                    && f.GetValue(script) as UnityEngine.Object == null && f.GetCustomAttribute<HideInInspector>() == null)
+                    && ReferenceEquals(f.GetValue(script), null) && f.GetCustomAttribute<HideInInspector>() == null)
                     f.SetValue(script, Blank(f.FieldType, null));
     }
 

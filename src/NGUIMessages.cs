@@ -140,7 +140,7 @@ public class NGUIMessages : MonoBehaviour
     public float GameCameraOldView;
 
     public Canvas CameraUICanvas;
-    public GameObject[] MapGCObj = new GameObject[30];
+    public GameObject[] MapGCObj = new GameObject[36];
     float FogPreviousStartNo;
     [Header ("GUI")]	
     public GameObject TutorialSliderGUIObj;
