@@ -104,7 +104,6 @@ namespace UnityEngine
         public static bool Call(MonoBehaviour b, string name, object arg)
         {
             MethodInfo m = Method(b.GetType(), name);
-            if (Environment.GetEnvironmentVariable("TRACE") != null && m != null) Console.Error.WriteLine("call " + b.GetType().Name + "." + name);
             if (m == null) return false;
             object[] args = m.GetParameters().Length == 0 ? null : new[] { arg };
             try
