@@ -582,7 +582,7 @@ public class MainLoop : MonoBehaviour
         {
             TVControlsGame.enabled = true;
         }
-        else if (TVVersion)
+        else
         {
             TVControlsGame.enabled = false;
         }
@@ -836,6 +836,7 @@ public class MainLoop : MonoBehaviour
     //World setup calls the Load function after everying has been setup in Awake
     public void Start()
     {
+        OfflineAwards();
     }
 
     //called from menu class to set up this class
@@ -1430,7 +1431,7 @@ public class MainLoop : MonoBehaviour
 
         XPBarNo = PlayerPrefs.GetInt("XPBarNoAmount");
         // Negative stored XP is clamped to zero before it is used as the bar's x scale.
-        if (XPBarNo < 0) { XPBarNo = 0; PlayerPrefs.SetInt("XPBarNo", XPBarNo); }
+        if (XPBarNo < 0) { XPBarNo = 0; PlayerPrefs.SetInt("XPBarNoAmount", XPBarNo); }
 
         // The bar's x scale is the percentage itself, 0..99, so the bar art must be sized for that
         // range.
@@ -2270,6 +2271,10 @@ public class MainLoop : MonoBehaviour
         // Nothing in the game loop runs while in the menu, because of the early return above.
         ParachuteUpdate();
         HealthCheck();
+
+        // The tracker is sent off from the ranger again every 3 s (90 frames at 30 fps).
+        StarburstCount++;
+        if (StarburstCount >= 90) { StarburstCount = 0; TrackerUpdate(); }
     }
 
     #region Tracker
