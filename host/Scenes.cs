@@ -110,6 +110,7 @@ public static partial class Scenes
         Obj("Rain", null, typeof(RainScript), typeof(Rain));
         Obj("GunAimer", null, typeof(GunAimer));
         Obj("AndroidFacebookHost", null, typeof(AndroidFacebookHost));
+        World();
     }
 
     /// <summary>The menu scene: its main loop with the theme music first, then the menu's scripts.</summary>

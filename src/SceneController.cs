@@ -296,8 +296,8 @@ public class SceneController : MonoBehaviour
         PrefAm = Random.Range(0, BranchSpawnMax);
         MonkeyTransform[MonkeyNo].position = BranchSpawnTransform[PrefAm].position;
         MonkeyTransform[MonkeyNo].rotation = BranchSpawnTransform[PrefAm].rotation;
-        MonkeyBranchUsed[PrefAm] = true;
         MonkeyBranchUsed[MonkeyPrevBranchNo[MonkeyNo]] = false;
+        MonkeyBranchUsed[PrefAm] = true;
         MonkeyPrevBranchNo[MonkeyNo] = PrefAm;
     }
 
@@ -308,8 +308,8 @@ public class SceneController : MonoBehaviour
         PrefAm = Random.Range(0, MeerkatSpawnMax);
         MeerkatTransform[MeerkatNo].position = MeerkatSpawnTransform[PrefAm].position;
         MeerkatTransform[MeerkatNo].rotation = MeerkatSpawnTransform[PrefAm].rotation;
-        MeerkatMoundUsed[PrefAm] = true;
         MeerkatMoundUsed[MeerkatPrevMoundNo[MeerkatNo]] = false;
+        MeerkatMoundUsed[PrefAm] = true;
         MeerkatPrevMoundNo[MeerkatNo] = PrefAm;
     }
 }

@@ -8,6 +8,11 @@ using UnityEngine.UI;
 /// </summary>
 public class Scenery : MonoBehaviour
 {
+	private void Start()
+	{
+		this.DeviceTest();
+	}
+
 	/// <summary>
 	/// Sets MaliGPUDevice from exact device-model and GPU-name matches, then retiles and retextures
 	/// terrain only when it is true. A name that differs by even one character does not match, and
