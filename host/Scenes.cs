@@ -91,7 +91,7 @@ public static partial class Scenes
         Obj("NGUIMessages", null, typeof(NGUIMessages));
         Obj("GameControlScripts", null, typeof(GameControlScripts));
         Obj("TVControlsGame", null, typeof(TVControlsGame));
-        Obj("Ranger", "Player", typeof(AIHumanCharacterController), typeof(WeaponStateController), typeof(HolsterGun), typeof(Quest));
+        Obj("Ranger", "Player", typeof(AIHumanCharacterController), typeof(WeaponStateController), typeof(Quest));
         Obj("Main Camera", "MainCamera", typeof(Camera), typeof(ShooterGameCamera), typeof(NightVisionEffect));
         Obj("Bike", null, typeof(CarController), typeof(BikeMain));
         Obj("Jeep", null, typeof(CarMain));
@@ -116,7 +116,9 @@ public static partial class Scenes
     /// <summary>The menu scene: its main loop with the theme music first, then the menu's scripts.</summary>
     static void Menu()
     {
-        Obj("MenuMainLoop - Theme Music", "MenuMainLoop", typeof(AudioSource), typeof(MenuMainLoop));
+        MenuMainLoop menu = Obj("MenuMainLoop - Theme Music", "MenuMainLoop", typeof(AudioSource), typeof(MenuMainLoop)).GetComponent<MenuMainLoop>();
+        // The menu view keeps the ranger's weapon holstered while it shows.
+        menu.GUIMenuViewObj = Obj("GUIMenuView", null, typeof(HolsterGun));
         Obj("MainMenuController", null, typeof(MainMenuController));
         Obj("LanguageChange", null, typeof(LanguageChange));
         Obj("ChooseControlSystem", null, typeof(ChooseControlSystem));

@@ -16,6 +16,7 @@ public abstract class Play : IDisposable
     {
         File.Delete(prefs);
         Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
+        EngineLoop.Reset();
         Console.SetOut(console);
     }
 

@@ -129,14 +129,15 @@ public class WorldTests : Play
     }
 
     [Fact]
-    public void TheWeaponStaysHolstered()
+    public void TheMenuKeepsTheWeaponHolstered()
     {
-        PlayRound("TrophyHuntGame", "AndroidVersion");
+        Start("TrophyHuntGame", "AndroidVersion");
+        Type("frames 300", "call WeaponStateController.UnHolsterGun", "frames 1");
         WeaponStateController weapon = Find<WeaponStateController>();
-        Assert.False(weapon.GunObj.activeSelf);
-
-        Type("call WeaponStateController.UnHolsterGun", "frames 1");
         Assert.False(weapon.gunOn);
         Assert.False(weapon.GunObj.activeSelf);
+
+        Type("call MenuMainLoop.PlayClicked", "frames 30", "call WeaponStateController.UnHolsterGun", "frames 1");
+        Assert.True(weapon.gunOn);
     }
 }
