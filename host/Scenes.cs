@@ -17,6 +17,7 @@ public static partial class Scenes
     public static LoadMainLoop Boot(IEnumerable<string> flags)
     {
         EngineLoop.Reset();
+        ResetAdNetworks();
         EngineLoop.FillFields = Inspector.Fill;
         Resources.FolderTypes["PlayerMesh"] = typeof(Mesh);
         Resources.FolderTypes["Materials"] = typeof(Material);

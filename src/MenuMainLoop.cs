@@ -511,10 +511,16 @@ public class MenuMainLoop : MonoBehaviour
 
     public void UpgradeVideoSucuess()
     {
-        //the offer: one sunga
-        SungaAmount = PlayerPrefs.GetInt("SungaAmount") + 1;
-        PlayerPrefs.SetInt("SungaAmount", SungaAmount);
-        ShopSungaAmountLabel.text = SungaAmount.ToString("f0");
+        //the offer: the next upgrade on the list for free, unlocked at the next round
+        for (int iLoop = 0; iLoop < ShopBuyChoiceObj.Length; iLoop++)
+        {
+            if (ShopBuyChoiceObj[iLoop] != null && !ShopItemBought(iLoop))
+            {
+                PlayerPrefs.SetInt("ShopSQBought" + iLoop.ToString("f0"), 1);
+                break;
+            }
+        }
+        ShopInit();
 
         NotSeenVideoCount = 0;
         PlayerPrefs.SetInt("NotSeenVideoCount", 0);

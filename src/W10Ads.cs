@@ -346,6 +346,8 @@ public class W10Ads : MonoBehaviour
 				// when the video takes over.
 				PauseAudio ();
 
+				// A shown Vungle ad is spent: the next RequestAd asks for a new one.
+				isVungleReadyAd = false;
 				WSANativeInterstitialAd.ShowAd (WSAInterstitialAdType.Vungle);
 			} 
 			else 
@@ -360,6 +362,7 @@ public class W10Ads : MonoBehaviour
 		{
 			PauseAudio ();
 
+			isVungleReadyAd = false;
 			WSANativeInterstitialAd.ShowAd (WSAInterstitialAdType.Vungle);
 		} 
 		else if (isMicroSoftReadyAd) 

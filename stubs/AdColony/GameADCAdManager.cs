@@ -19,6 +19,7 @@ public class GameADCAdManager : MonoBehaviour
             return;
         }
         VideoAvailable = false;
+        Debug.Log("[ads] AdColony video watched");
         StartCoroutine(ReportWatched());
     }
 

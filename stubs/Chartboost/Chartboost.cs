@@ -24,8 +24,26 @@ namespace ChartboostSDK
         public static event Action<CBLocation> didClickRewardedVideo;
         public static event Action didPauseClickForConfirmation;
 
+        // A new start of the program: nothing set up, cached or listened to.
+        public static void Reset()
+        {
+            created = false;
+            cachedRewardedVideos.Clear();
+            didInitialize = null;
+            didFailToLoadRewardedVideo = null;
+            didCloseRewardedVideo = null;
+            didCacheRewardedVideo = null;
+            didCompleteRewardedVideo = null;
+            willDisplayVideo = null;
+            didFailToRecordClick = null;
+            didDismissRewardedVideo = null;
+            didClickRewardedVideo = null;
+            didPauseClickForConfirmation = null;
+        }
+
         public static void CreateWithAppId(string appId, string appSignature)
         {
+            Console.WriteLine("[ads] Chartboost set up: " + appId + " " + appSignature);
             created = !string.IsNullOrEmpty(appId) && !string.IsNullOrEmpty(appSignature);
             if (didInitialize != null)
             {
@@ -77,6 +95,7 @@ namespace ChartboostSDK
                 return;
             }
             cachedRewardedVideos.Remove(location);
+            Console.WriteLine("[ads] Chartboost video watched at " + location);
             if (willDisplayVideo != null)
             {
                 willDisplayVideo(location);

@@ -24,6 +24,7 @@ public class OurAds : MonoBehaviour
             return;
         }
         GoogleVideoAdAvailable = false;
+        Debug.Log("[ads] Google video watched");
         StartCoroutine(ReportWatched());
     }
 

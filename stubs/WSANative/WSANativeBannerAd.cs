@@ -1,4 +1,5 @@
 // Stand-in for WSANative's banner ads: no network; a created banner of an initialised network is kept with its size, place and visibility.
+using System;
 using System.Collections.Generic;
 
 namespace CI.WSANative.Advertising
@@ -33,8 +34,16 @@ namespace CI.WSANative.Advertising
         private static readonly HashSet<WSABannerAdType> initialised = new HashSet<WSABannerAdType>();
         private static readonly Dictionary<WSABannerAdType, Banner> banners = new Dictionary<WSABannerAdType, Banner>();
 
+        // A new start of the program: no banner set up or made.
+        public static void Reset()
+        {
+            initialised.Clear();
+            banners.Clear();
+        }
+
         public static void Initialise(WSABannerAdType adType, string appId, string adUnitId)
         {
+            Console.WriteLine("[ads] " + adType + " banner set up: " + appId + " " + adUnitId);
             initialised.Add(adType);
         }
 
@@ -51,6 +60,7 @@ namespace CI.WSANative.Advertising
             banner.Horizontal = horizontalPlacement;
             banner.Visible = true;
             banners[adType] = banner;
+            Console.WriteLine("[ads] " + adType + " banner " + width + "x" + height + " made at the " + verticalPlacement);
         }
 
         // Before any banner is created there is nothing to show or hide.
@@ -60,6 +70,7 @@ namespace CI.WSANative.Advertising
             if (banners.TryGetValue(adType, out banner))
             {
                 banner.Visible = visible;
+                Console.WriteLine("[ads] " + adType + " banner " + (visible ? "shown" : "hidden"));
             }
         }
 

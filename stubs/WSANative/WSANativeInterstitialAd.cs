@@ -21,8 +21,19 @@ namespace CI.WSANative.Advertising
         // A stand-in video is never left before its end, so this is never raised.
         public static event Action<WSAInterstitialAdType> Cancelled;
 
+        // A new start of the program: nothing set up, ready or listened to.
+        public static void Reset()
+        {
+            initialised.Clear();
+            ready.Clear();
+            AdReady = null;
+            Completed = null;
+            Cancelled = null;
+        }
+
         public static void Initialise(WSAInterstitialAdType adType, string appId, string adUnitId)
         {
+            Console.WriteLine("[ads] " + adType + " video set up: " + appId + " " + adUnitId);
             initialised.Add(adType);
         }
 
@@ -47,6 +58,7 @@ namespace CI.WSANative.Advertising
             {
                 return;
             }
+            Console.WriteLine("[ads] " + adType + " video watched");
             if (Completed != null)
             {
                 Completed(adType);
