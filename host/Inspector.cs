@@ -18,6 +18,9 @@ public static class Inspector
         ["SceneController.HumanSpawnTransform"] = 130,
     };
 
+    /// <summary>Fields a scene leaves empty, by "Type.Field": the code finds them at run time.</summary>
+    public static readonly HashSet<string> LeftEmpty = new HashSet<string>();
+
     /// <summary>The most elements any script indexes (TVControls walks 72 upgrade buttons).</summary>
     public const int DefaultLength = 72;
 
@@ -39,9 +42,9 @@ public static class Inspector
         if (type.Assembly.GetName().Name != "Game") return;
         foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
         {
-            if (f.IsInitOnly) continue;
-            bool hidden = f.GetCustomAttribute<HideInInspector>() != null;
             string label = type.Name + "." + f.Name;
+            if (f.IsInitOnly || LeftEmpty.Contains(label)) continue;
+            bool hidden = f.GetCustomAttribute<HideInInspector>() != null;
             object value = f.GetValue(script);
             if (f.FieldType.IsArray)
             {

@@ -110,6 +110,7 @@ public static partial class Scenes
         Obj("Rain", null, typeof(RainScript), typeof(Rain));
         Obj("GunAimer", null, typeof(GunAimer));
         Obj("AndroidFacebookHost", null, typeof(AndroidFacebookHost));
+        PauseMapAndRemote();
     }
 
     /// <summary>The menu scene: its main loop with the theme music first, then the menu's scripts.</summary>
@@ -133,6 +134,7 @@ public static partial class Scenes
         Obj("LifeStreetAds", null, typeof(LifeStreetAds));
         Obj("GameADCAdManager", null, typeof(GameADCAdManager));
         Obj("OurAds", null, typeof(OurAds));
+        TVMenu();
     }
 
     /// <summary>The cross-promotion slots a store allows (the titles it sells).</summary>

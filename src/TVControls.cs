@@ -1306,15 +1306,14 @@ public class TVControls : MonoBehaviour {
 
 	/// <summary>
 	/// Mirror of MoveContentPane. It scans from the top index down for the first filled slot below
-	/// UpgradeItemNo and shifts the target right by ScrollAmount. For example, with ScrollAmount
-	/// 100, two Right steps then one Left leave the target 100 units left of where it started.
+	/// UpgradeItemNo and shifts the target right by value.
 	/// </summary>
 	public void MoveLeftContentPane (float value) {
 		if (UpgradeItemNo > UpgradeStartItemNo) {
 			ReTime ();
 			AudioOneShot.PlaySwipeSound ();
 			UpgradesEndContentTransform.position = new Vector3 (
-				UpgradesEndContentTransform.position.x + ScrollAmount,
+				UpgradesEndContentTransform.position.x + value,
 				UpgradesEndContentTransform.position.y,
 				UpgradesEndContentTransform.position.z);
 			bool loopdone = false;
@@ -1335,7 +1334,7 @@ public class TVControls : MonoBehaviour {
 
 	/// <summary>
 	/// Highlights the next filled slot after UpgradeItemNo and shifts the scroll target left by
-	/// ScrollAmount. Null slots are skipped. For example, with slots 0, 1 and 4 filled, Right from
+	/// value. Null slots are skipped. For example, with slots 0, 1 and 4 filled, Right from
 	/// 1 lands on 4. At UpgradeEndItemNo nothing happens, and ReTime is not called either.
 	/// </summary>
 	public void MoveContentPane (float value) {
@@ -1343,7 +1342,7 @@ public class TVControls : MonoBehaviour {
 			ReTime ();
 			AudioOneShot.PlaySwipeSound ();
 			UpgradesEndContentTransform.position = new Vector3 (
-				UpgradesEndContentTransform.position.x - ScrollAmount,
+				UpgradesEndContentTransform.position.x - value,
 				UpgradesEndContentTransform.position.y,
 				UpgradesEndContentTransform.position.z);
 

@@ -310,8 +310,7 @@ public class TVControlsGame : MonoBehaviour
 			return;
 			}
 			
-			// The order of the checks matters. Any selection above 1 moves to Home on Up, so the
-			// later check for 3 never runs.
+			// Two columns: Resume, Home, Options on the left; Tracker above Quest on the right.
 			if(Up_Button_Pressed)
 				{
 				if (SelectionNo == 1)
@@ -321,7 +320,7 @@ public class TVControlsGame : MonoBehaviour
 				return;
 				}
 
-				if (SelectionNo > 1)
+				if (SelectionNo == 2)
 				{
 				ReTime();
 				PauseHomeButtonActivate();

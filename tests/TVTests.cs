@@ -1,0 +1,144 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class TVTests : Play
+{
+    /// <summary>Hears what the animals are told (the animal scripts are outside these sources).</summary>
+    class AnimalsHeard : MonoBehaviour
+    {
+        public readonly List<string> Heard = new List<string>();
+        void MakePause(int value) { Heard.Add("MakePause"); }
+        void UnPause() { Heard.Add("UnPause"); }
+    }
+
+    void Menu() { Start("IceAgeGame", "IOSTVVersion", "ForceTVVersion"); Frames(300); }
+
+    void Round() { Start("IceAgeGame", "AndroidVersion", "ForceTVVersion"); Type("frames 300", "button A", "frames 60"); }
+
+    /// <summary>Holds the stick one frame, then waits out the 13-frame debounce.</summary>
+    void Stick(string axis, int value) { Type("axis " + axis + " " + value, "frames 1", "axis " + axis + " 0", "frames 13"); }
+
+    void Press(string button) { Type("button " + button, "frames 14"); }
+
+    [Fact]
+    public void RemoteBuysAnUpgradeAndMovesTheListBy72()
+    {
+        Menu();
+        Stick("Horizontal", -1);
+        Press("A");
+        TVControls tv = Find<TVControls>();
+        Assert.True(tv.TVUpgradeScreen);
+
+        Stick("Horizontal", 1);
+        Assert.Equal(1, tv.UpgradeItemNo);
+        Assert.Equal(-72f, tv.UpgradesEndContentTransform.position.x);
+        Press("A");
+        Assert.Equal(300, tv.SelectionNo);
+        Press("A");
+        Assert.Equal(1, PlayerPrefs.GetInt("ShopSQBought1"));
+    }
+
+    [Fact]
+    public void AHeldStickStepsOnceEvery13Frames()
+    {
+        Menu();
+        Type("axis Vertical -1", "frames 1");
+        Assert.Equal(2, Find<TVControls>().SelectionNo);
+        Frames(12);
+        Assert.Equal(2, Find<TVControls>().SelectionNo);
+        Frames(1);
+        Assert.Equal(4, Find<TVControls>().SelectionNo);
+    }
+
+    [Theory]
+    [InlineData(true, 607)]
+    [InlineData(false, 603)]
+    public void LowestSettingSkipsTheGraphicsItems(bool lowest, int below)
+    {
+        Menu();
+        Stick("Vertical", -1);
+        Press("A");
+        Stick("Vertical", -1);
+        Press("A");
+        TVControls tv = Find<TVControls>();
+        tv.GfxLowestToggle.isOn = lowest;
+        Stick("Vertical", -1);
+        Assert.Equal(602, tv.SelectionNo);
+        Stick("Vertical", -1);
+        Assert.Equal(below, tv.SelectionNo);
+    }
+
+    [Fact]
+    public void PauseMenuReachesTrackerFromQuest()
+    {
+        Round();
+        Press("B");
+        TVControlsGame remote = Find<TVControlsGame>();
+        Assert.True(remote.TVPauseScreen && Find<SceneController>().GamePaused);
+        Assert.Equal(1, remote.SelectionNo);
+        Stick("Horizontal", 1);
+        Stick("Vertical", -1);
+        Assert.Equal(3, remote.SelectionNo);
+        Stick("Vertical", 1);
+        Assert.Equal(4, remote.SelectionNo);
+        Press("A");
+        Assert.True(Find<MainLoop>().StarBurstTrackerOn);
+        Press("B");
+        Frames(30);
+        Assert.False(Find<SceneController>().GamePaused);
+    }
+
+    [Fact]
+    public void ShoulderSkipsToTheCampFireAndYBuildsIt()
+    {
+        Round();
+        Type("button LeftTopShoulder", "frames 1");
+        Assert.Equal(5, Find<TVControlsGame>().SelectionNo);
+        Type("button Y", "frames 1");
+        Assert.True(Find<AIHumanCharacterController>().CampFireObj.activeSelf);
+        Assert.Equal(6, Find<TVControlsGame>().SelectionNo);
+    }
+
+    [Theory]
+    [InlineData(false, 5, false)]
+    [InlineData(true, 0, true)]
+    public void DieScreenContinuesByAdOrGoesHome(bool no, int xp, bool inMenu)
+    {
+        Round();
+        Type("call AIHumanCharacterController.OnDie", "frames 120");
+        Assert.True(Find<TVControlsGame>().TVDieScreen);
+        if (no) Stick("Horizontal", 1);
+        Press("A");
+        Assert.Equal(xp, PlayerPrefs.GetInt("XPBarNoAmount"));
+        Assert.Equal(inMenu, Find<MainLoop>().InMenu);
+    }
+
+    [Fact]
+    public void ArcheryHitIsAcknowledgedWithoutPausing()
+    {
+        Round();
+        Type("set TVControlsGame.ArcheryHit true", "button B", "frames 2");
+        Assert.False(Find<TVControlsGame>().ArcheryHit);
+        Assert.False(Find<SceneController>().GamePaused);
+        Assert.False(Find<MainLoop>().TouchScreenObj.activeSelf);
+    }
+
+    [Theory]
+    [InlineData(false, "MakePause,UnPause")]
+    [InlineData(true, "UnPause")]
+    public void GoldenBoneYesAsksForTheTicketAndUnpaidResumes(bool no, string heard)
+    {
+        // A new app start: the store an earlier test's app connected (a static of the listener) is gone.
+        typeof(OurStoreKitEventListener).GetField("controller", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+        Round();
+        AnimalsHeard animals = Find<MainLoop>().AnimalsObj.AddComponent<AnimalsHeard>();
+        Type("call TVControlsGame.GoldenBoneYesButtonActivate");
+        if (no) Stick("Horizontal", 1);
+        Press("A");
+        Assert.False(Find<TVControlsGame>().TVGoldenBoneScreen);
+        Assert.False(Find<AIHumanCharacterController>().GoldBoneObj.activeSelf);
+        Assert.Equal(heard, string.Join(",", animals.Heard));
+        Assert.False(Find<OurStoreKitEventListener>().PurchaseInProgress);
+    }
+}
