@@ -112,6 +112,7 @@ public static partial class Scenes
         Obj("GunAimer", null, typeof(GunAimer));
         Obj("AndroidFacebookHost", null, typeof(AndroidFacebookHost));
         World();
+        PauseMapAndRemote();
     }
 
     /// <summary>The menu scene: its main loop with the theme music first, then the menu's scripts.</summary>
@@ -137,6 +138,7 @@ public static partial class Scenes
         Obj("LifeStreetAds", null, typeof(LifeStreetAds));
         Obj("GameADCAdManager", null, typeof(GameADCAdManager));
         Obj("OurAds", null, typeof(OurAds));
+        TVMenu();
     }
 
     /// <summary>The cross-promotion slots a store allows (the titles it sells).</summary>
