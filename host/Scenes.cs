@@ -18,6 +18,7 @@ public static partial class Scenes
     {
         EngineLoop.Reset();
         ResetAdNetworks();
+        StoreStart(flags);
         EngineLoop.FillFields = Inspector.Fill;
         Resources.FolderTypes["PlayerMesh"] = typeof(Mesh);
         Resources.FolderTypes["Materials"] = typeof(Material);
@@ -113,6 +114,7 @@ public static partial class Scenes
         Obj("AndroidFacebookHost", null, typeof(AndroidFacebookHost));
         World();
         PauseMapAndRemote();
+        StoreGame();
     }
 
     /// <summary>The menu scene: its main loop with the theme music first, then the menu's scripts.</summary>
@@ -139,6 +141,7 @@ public static partial class Scenes
         Obj("GameADCAdManager", null, typeof(GameADCAdManager));
         Obj("OurAds", null, typeof(OurAds));
         TVMenu();
+        StoreMenu();
     }
 
     /// <summary>The cross-promotion slots a store allows (the titles it sells).</summary>

@@ -455,6 +455,8 @@ public class MenuMainLoop : MonoBehaviour
                 {
                     SungaAmount = PlayerPrefs.GetInt("SungaAmount") + PackSungas;
                     PlayerPrefs.SetInt("SungaAmount", SungaAmount);
+                    //MainLoop.PrefsUpdate removes the ads after more than two packs
+                    PlayerPrefs.SetInt("HaveBoughtSungas", PlayerPrefs.GetInt("HaveBoughtSungas") + 1);
                     PlayerPrefs.Save();
                     break;
                 }

@@ -13,6 +13,7 @@ namespace UnityEngine.Purchasing
                 listener.OnInitializeFailed(InitializationFailureReason.NoProductsAvailable);
                 return;
             }
+            Debug.Log("[store] set up: " + string.Join(" ", builder.products.ConvertAll(p => p.id)));
             StandInStore store = new StandInStore(listener, builder.products);
             listener.OnInitialized(store, store);
         }
@@ -80,10 +81,12 @@ namespace UnityEngine.Purchasing
             }
             if (StandInBilling.TakeApproval())
             {
+                Debug.Log("[store] " + productId + " paid");
                 listener.ProcessPurchase(new PurchaseEventArgs(product));
             }
             else
             {
+                Debug.Log("[store] " + productId + " declined: unpaid");
                 listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
             }
         }
@@ -96,6 +99,7 @@ namespace UnityEngine.Purchasing
         // Nothing was ever paid on this device, so a restore succeeds and brings back nothing.
         public void RestoreTransactions(Action<bool> callback)
         {
+            Debug.Log("[store] restore: nothing was bought");
             callback(true);
         }
     }
