@@ -18,6 +18,10 @@ public static partial class Scenes
     {
         EngineLoop.Reset();
         ResetAdNetworks();
+        // A boot is a fresh launch: the game's static fields start empty.
+        foreach (Type type in typeof(LoadMainLoop).Assembly.GetTypes())
+            foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                if (!field.IsLiteral && !field.IsInitOnly) field.SetValue(null, null);
         EngineLoop.FillFields = Inspector.Fill;
         Resources.FolderTypes["PlayerMesh"] = typeof(Mesh);
         Resources.FolderTypes["Materials"] = typeof(Material);

@@ -129,8 +129,6 @@ public class TVTests : Play
     [InlineData(true, "UnPause")]
     public void GoldenBoneYesAsksForTheTicketAndUnpaidResumes(bool no, string heard)
     {
-        // A new app start: the store an earlier test's app connected (a static of the listener) is gone.
-        typeof(OurStoreKitEventListener).GetField("controller", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         Round();
         AnimalsHeard animals = Find<MainLoop>().AnimalsObj.AddComponent<AnimalsHeard>();
         Type("call TVControlsGame.GoldenBoneYesButtonActivate");
