@@ -96,6 +96,7 @@ public static class Commands
             return type == typeof(Transform) ? g.transform : g.GetComponent(type);
         }
         if (type == typeof(GameObject)) return GameObject.Find(text) ?? GameObject.FindWithTag(text);
+        if (type == typeof(Vector3)) { float[] v = text.Trim('(', ')').Split(',').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray(); return new Vector3(v[0], v[1], v[2]); }
         return System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
     }
 

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityStandardAssets.Vehicles.Car;
 using DigitalRuby.RainMaker;
 
 public static partial class Scenes
@@ -93,7 +92,7 @@ public static partial class Scenes
         Obj("TVControlsGame", null, typeof(TVControlsGame));
         Obj("Ranger", "Player", typeof(AIHumanCharacterController), typeof(WeaponStateController), typeof(HolsterGun), typeof(Quest));
         Obj("Main Camera", "MainCamera", typeof(Camera), typeof(ShooterGameCamera), typeof(NightVisionEffect));
-        Obj("Bike", null, typeof(CarController), typeof(BikeMain));
+        Bike();
         Obj("Jeep", null, typeof(CarMain));
         Obj("RiverBoat", null, typeof(RiverBoatMain));
         Obj("Horse", null, typeof(AHorseCharacterController));

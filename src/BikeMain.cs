@@ -128,7 +128,7 @@ public class BikeMain : MonoBehaviour
     [Header("Sounds")]
     public AudioSource BikeStartSound;
     public AudioSource BikeIdleSound;
-    public AudioSource[] BikeEngineRevSound = new AudioSource[2];
+    public AudioSource[] BikeEngineRevSound = new AudioSource[3];
 
     private Vector3 angles;
     public float angleH;
@@ -351,8 +351,8 @@ public class BikeMain : MonoBehaviour
                     EnterCounterRenderer.material.mainTexture = SpinCountNosTexture[EnterCounterNo] as Texture;
                     EnterCounterTrans.LookAt(CameraTransform, Vector3.up);
 
+                    BikeEngineRevSound[0].Stop();
                     BikeEngineRevSound[1].Stop();
-                    BikeEngineRevSound[2].Stop();
                     BikeEngineRevSound[2].Stop();
                     WeaponsGUIObj.SetActive(true);
 
@@ -639,7 +639,6 @@ public class BikeMain : MonoBehaviour
 
         if (CarController.BikeIsGrounded == true)
         {
-            BikeIsGrounded = true;
             if (BikeIsGrounded == false)
             {
                 BikeIsGrounded = true;
@@ -653,6 +652,7 @@ public class BikeMain : MonoBehaviour
         }
         else
         {
+            BikeIsGrounded = false;
             BikeTyreMarkRenderer.time = 0;
             BikeTyreMarkRenderer.enabled = false;
         }
@@ -700,6 +700,7 @@ public class BikeMain : MonoBehaviour
             forwardValue = Mathf.Clamp(player.GetAxis("Vertical"), -1, 1);
         }
 
+        handbrakeValue = 0;
         // While paused, input is zeroed and the handbrake is fully applied so the bike holds
         // still.
         if (OurShooterGameCamera.BikeRide == false || OurSceneController.GamePaused == true)
@@ -790,8 +791,6 @@ public class BikeMain : MonoBehaviour
                 HumanSmoothFollowDistance = 5;
             }
         }
-        HumanFallingGreatHeight = true;
-        HumanSmoothFollowDistance = 5;
 
         OurShooterGameCamera.BikeRide = false;
         OurAIHumanCharController.BikeRide = false;
@@ -819,6 +818,7 @@ public class BikeMain : MonoBehaviour
             return;
         }
 
+        GasLevelCountNo++;
         if (GasLevelCountNo > 75)
         {
             GasLevelCountNo = 0;
@@ -966,7 +966,7 @@ public class BikeMain : MonoBehaviour
             BikeObj.SetActive(false);
             BikeRideWheelsObj.SetActive(false);
             BikeWheelsObj[0].SetActive(false);
-            BikeWheelsObj[1].SetActive(true);
+            BikeWheelsObj[1].SetActive(false);
             return;
         }
 

@@ -1,4 +1,4 @@
-// Stand-in for Unity Standard Assets' CarController: keeps the last driving inputs; the wheels touch the flat ground plane y = 0 (the engine stand-in has no terrain colliders).
+// Stand-in for Unity Standard Assets' CarController: keeps the last driving inputs; the wheels touch the ground when a ray down from the car meets the terrain within their reach.
 using UnityEngine;
 
 namespace UnityStandardAssets.Vehicles.Car
@@ -26,7 +26,8 @@ namespace UnityStandardAssets.Vehicles.Car
 
         public void CheckForWheelSpin()
         {
-            BikeIsGrounded = transform.position.y <= WheelReach;
+            RaycastHit ground;
+            BikeIsGrounded = Physics.Raycast(transform.position, -Vector3.up, out ground, WheelReach);
         }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.Animation, AnimationState and Animator: every clip asked for is a blank
-// one-second clip whose time runs from the moment it plays (worked out when read, at its speed);
-// a clip plays until time has run it past an end, then stops and rewinds as a Once clip does.
+// clip (one second unless the scene gives its length) whose time runs from the moment it plays
+// (worked out when read, at its speed); a clip plays until time has run it past an end, then stops
+// and rewinds as a Once clip does.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -8,7 +9,7 @@ namespace UnityEngine
 {
     public class AnimationState
     {
-        const float length = 1f;
+        float length { get { return Animation.ClipLengths.TryGetValue(name, out float l) ? l : 1f; } }
         float baseTime, baseAt, rate = 1f;
         bool playing;
 
@@ -79,6 +80,9 @@ namespace UnityEngine
 
     public class Animation : Behaviour, IEnumerable
     {
+        /// <summary>The lengths in seconds of the scenes' clips, by name, where a job reads past one second.</summary>
+        public static readonly Dictionary<string, float> ClipLengths = new Dictionary<string, float>();
+
         readonly List<AnimationState> states = new List<AnimationState>();
 
         public AnimationState this[string name]

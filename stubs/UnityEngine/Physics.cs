@@ -1,5 +1,8 @@
-// Stand-in for UnityEngine's physics: records only. Nothing is simulated, so a ray hits nothing;
+// Stand-in for UnityEngine's physics: records only. Nothing is simulated; a ray going down hits the
+// active colliders on its layers, each taken as flat ground at its object's height (the terrain);
 // Rigidbody and CharacterController keep what is set.
+using System.Linq;
+
 namespace UnityEngine
 {
     public struct LayerMask
@@ -19,16 +22,24 @@ namespace UnityEngine
 
     public static class Physics
     {
+        /// <summary>All layers but Ignore Raycast (2), as Unity's default.</summary>
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
         {
-            hitInfo = new RaycastHit();
-            return false;
+            return Raycast(origin, direction, out hitInfo, maxDistance, ~(1 << 2));
         }
 
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
             hitInfo = new RaycastHit();
-            return false;
+            float down = -direction.normalized.y;
+            if (down <= 0) return false;
+            foreach (Collider c in EngineLoop.Live().Where(g => g.activeInHierarchy && (layerMask & (1 << g.layer)) != 0).SelectMany(g => g.GetComponents<Collider>()))
+            {
+                float distance = (origin.y - c.transform.position.y) / down;
+                if (distance >= 0 && distance <= maxDistance && (hitInfo.collider == null || distance < hitInfo.distance))
+                    hitInfo = new RaycastHit { distance = distance, collider = c };
+            }
+            return hitInfo.collider != null;
         }
     }
 
