@@ -17,6 +17,8 @@ public abstract class Play : IDisposable
         File.Delete(prefs);
         Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
         EngineLoop.Reset();
+        SystemInfo.deviceType = DeviceType.Handheld;
+        SystemInfo.deviceModel = SystemInfo.graphicsDeviceName = "";
         Console.SetOut(console);
     }
 
