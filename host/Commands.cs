@@ -95,20 +95,30 @@ public static class Commands
             return type == typeof(Transform) ? g.transform : g.GetComponent(type);
         }
         if (type == typeof(GameObject)) return GameObject.Find(text) ?? GameObject.FindWithTag(text);
+        if (type == typeof(Vector3))
+        {
+            float[] v = text.Split(',').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray();
+            return new Vector3(v[0], v[1], v[2]);
+        }
         return System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
     }
 
-    /// <summary>Follows a path such as MainLoop.XPBarTxt.text or SceneController.HiveUsed[2].</summary>
+    /// <summary>Follows a path such as MainLoop.XPBarTxt.text, SceneController.HiveUsed[2],
+    /// Book.BookAni[Open].time, or from an object by name: Copy.Renderer.lightmapIndex.</summary>
     public static object Show(string path)
     {
         string[] parts = path.Split('.');
-        Type type = FindType(parts[0]);
-        object current = Instance(type);
+        GameObject named = null;
+        Type type;
+        try { type = FindType(parts[0]); }
+        catch (ArgumentException) when ((named = GameObject.Find(parts[0])) != null) { type = typeof(GameObject); }
+        object current = named ?? Instance(type);
         for (int i = 1; i < parts.Length; i++)
         {
-            Match m = Regex.Match(parts[i], @"^(\w+)(?:\[(\d+)\])?$");
+            Match m = Regex.Match(parts[i], @"^(\w+)(?:\[(\w+)\])?$");
             current = Member(current, current?.GetType() ?? type, m.Groups[1].Value);
-            if (m.Groups[2].Success) current = ((IList)current)[int.Parse(m.Groups[2].Value)];
+            if (m.Groups[2].Success)
+                current = int.TryParse(m.Groups[2].Value, out int k) ? ((IList)current)[k] : current.GetType().GetProperty("Item").GetValue(current, new object[] { m.Groups[2].Value });
         }
         return current;
     }
@@ -119,6 +129,7 @@ public static class Commands
         if (f != null) return f.GetValue(obj);
         PropertyInfo p = type.GetProperty(name, Members);
         if (p != null) return p.GetValue(obj);
+        if (obj is GameObject g) return g.GetComponent(FindType(name));
         throw new ArgumentException("no member " + name + " on " + type.Name);
     }
 

@@ -62,7 +62,11 @@ public static partial class Scenes
     static void Register()
     {
         SceneManager.Register("MainMenu - Plants", () => Obj("LightmapPlants", "LightmappingPlants", typeof(LightmapPlants)));
-        SceneManager.Register("MainMenu - Trees", () => Obj("LightmapTrees", "LightmappingTrees", typeof(LightmapTrees)));
+        SceneManager.Register("MainMenu - Trees", () => { Obj("LightmapTrees", "LightmappingTrees", typeof(LightmapTrees)); Lightmapped(TreeTags, true, false); });
+        SceneManager.Register("MainMenu - All Plants", () => Lightmapped(PlantTags, true, true));
+        SceneManager.Register("MainMenu - All Plants 4x4", () => Lightmapped(PlantTags, true, true));
+        SceneManager.Register("MainMenu - All Trees", () => Lightmapped(TreeTags, false, true));
+        SceneManager.Register("MainMenu - All Trees 4x4", () => Lightmapped(TreeTags, false, true));
         SceneManager.Register("Scene", Game);
         SceneManager.Register("Scene 4x4", Game);
         SceneManager.Register("MainMenu", Menu);
@@ -110,6 +114,7 @@ public static partial class Scenes
         Obj("Rain", null, typeof(RainScript), typeof(Rain));
         Obj("GunAimer", null, typeof(GunAimer));
         Obj("AndroidFacebookHost", null, typeof(AndroidFacebookHost));
+        GameScenery();
     }
 
     /// <summary>The menu scene: its main loop with the theme music first, then the menu's scripts.</summary>

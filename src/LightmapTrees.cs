@@ -96,9 +96,7 @@ public class LightmapTrees : MonoBehaviour
 			OurRenderer.lightmapScaleOffset = OurMasterRenderer.lightmapScaleOffset;
 		}
 
-		// The master tag for this block is the same one used in the block above. Whatever that
-		// renderer holds is what every object tagged "AvacadoTree_C_LOD1" receives.
-		GameObj = GameObject.FindGameObjectWithTag ("AvacadoTree_C_MasterLod0"); 
+		GameObj = GameObject.FindGameObjectWithTag ("AvacadoTree_C_MasterLod1"); 
 		OurMasterRenderer = GameObj.GetComponent<Renderer>(); 
 		GameObjs = GameObject.FindGameObjectsWithTag ("AvacadoTree_C_LOD1"); 
 		foreach (GameObject go in GameObjs) {

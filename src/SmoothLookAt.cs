@@ -33,7 +33,7 @@ public class SmoothLookAt : MonoBehaviour
 			if (smooth)
 			{
 				Quaternion quaternion = Quaternion.LookRotation(target.position - OurTransform.position);
-				OurTransform.rotation = Quaternion.Slerp(base.transform.rotation, quaternion, Time.deltaTime * damping);
+				OurTransform.rotation = Quaternion.Slerp(OurTransform.rotation, quaternion, Time.deltaTime * damping);
 			}
 			else
 			{

@@ -1423,7 +1423,7 @@ public class StillAnimationFrame : MonoBehaviour
 		}
 		if (Flap)
 		{
-			OurAnimation.CrossFade("Flap");
+			OurAnimation.CrossFade("PteradactylFlap");
 		}
 		if (Fly)
 		{
@@ -1436,6 +1436,10 @@ public class StillAnimationFrame : MonoBehaviour
 		if (HorseRun)
 		{
 			OurAnimation.CrossFade("HorseRun");
+		}
+		if (HumanSteerRight)
+		{
+			OurAnimation.CrossFade("HumanSteerRight");
 		}
 		// FrameNumber is read before the time is overwritten. With several states flagged, it ends
 		// up holding the time of the last one in this list.
