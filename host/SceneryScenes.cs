@@ -109,6 +109,8 @@ public static partial class Scenes
         Baked(Lit("BrokenTentMaster", "BrokenTentMaster", null), 7);
         items.TentsBrokenObjs = Hidden("BrokenTent", 13);
 
+        Rain rain = GameObject.Find("Rain").GetComponent<Rain>();
+        rain.RainScript = rain.GetComponent<DigitalRuby.RainMaker.RainScript>();
         Obj("StillAnimationFrame", null, typeof(StillAnimationFrame));
         Obj("Book", null, typeof(Book));
         Obj("CampFire", null, typeof(CampFire));
