@@ -17,6 +17,7 @@ public static partial class Scenes
     public static LoadMainLoop Boot(IEnumerable<string> flags)
     {
         EngineLoop.Reset();
+        ResetAdNetworks();
         EngineLoop.FillFields = Inspector.Fill;
         Resources.FolderTypes["PlayerMesh"] = typeof(Mesh);
         Resources.FolderTypes["Materials"] = typeof(Material);
@@ -95,7 +96,7 @@ public static partial class Scenes
         Obj("NGUIMessages", null, typeof(NGUIMessages));
         Obj("GameControlScripts", null, typeof(GameControlScripts));
         Obj("TVControlsGame", null, typeof(TVControlsGame));
-        Obj("Ranger", "Player", typeof(AIHumanCharacterController), typeof(WeaponStateController), typeof(HolsterGun), typeof(Quest));
+        Obj("Ranger", "Player", typeof(AIHumanCharacterController), typeof(WeaponStateController), typeof(Quest));
         Obj("Main Camera", "MainCamera", typeof(Camera), typeof(ShooterGameCamera), typeof(NightVisionEffect));
         Obj("Bike", null, typeof(CarController), typeof(BikeMain));
         Obj("Jeep", null, typeof(CarMain));
@@ -114,13 +115,17 @@ public static partial class Scenes
         Obj("Rain", null, typeof(RainScript), typeof(Rain));
         Obj("GunAimer", null, typeof(GunAimer));
         Obj("AndroidFacebookHost", null, typeof(AndroidFacebookHost));
+        World();
+        PauseMapAndRemote();
         GameScenery();
     }
 
     /// <summary>The menu scene: its main loop with the theme music first, then the menu's scripts.</summary>
     static void Menu()
     {
-        Obj("MenuMainLoop - Theme Music", "MenuMainLoop", typeof(AudioSource), typeof(MenuMainLoop));
+        MenuMainLoop menu = Obj("MenuMainLoop - Theme Music", "MenuMainLoop", typeof(AudioSource), typeof(MenuMainLoop)).GetComponent<MenuMainLoop>();
+        // The menu view keeps the ranger's weapon holstered while it shows.
+        menu.GUIMenuViewObj = Obj("GUIMenuView", null, typeof(HolsterGun));
         Obj("MainMenuController", null, typeof(MainMenuController));
         Obj("LanguageChange", null, typeof(LanguageChange));
         Obj("ChooseControlSystem", null, typeof(ChooseControlSystem));
@@ -138,6 +143,7 @@ public static partial class Scenes
         Obj("LifeStreetAds", null, typeof(LifeStreetAds));
         Obj("GameADCAdManager", null, typeof(GameADCAdManager));
         Obj("OurAds", null, typeof(OurAds));
+        TVMenu();
     }
 
     /// <summary>The cross-promotion slots a store allows (the titles it sells).</summary>

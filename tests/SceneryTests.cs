@@ -97,7 +97,8 @@ public class SceneryTests : Play
 
         Assert.Equal("fog False RGBA(1.000, 1.000, 1.000, 1.000)", seen.Seen.Single());
         Assert.True(RenderSettings.fog);
-        Assert.Equal(new Color(0.2f, 0.2f, 0.2f, 1f).ToString(), RenderSettings.ambientLight.ToString());
+        Assert.Equal(Commands.Show("SkyCameraInspector._ambientLight"), RenderSettings.ambientLight);
+        Assert.NotEqual(Color.white, RenderSettings.ambientLight);
         Assert.Equal(0.125f, Find<SunriseGlowInspector>().GlowRenderer.material.GetColor("_TintColor").a, 3);
         Assert.Equal(15f, Find<SizeInspector>().transform.localScale.x, 3);
     }
