@@ -66,7 +66,11 @@ public static partial class Scenes
     static void Register()
     {
         SceneManager.Register("MainMenu - Plants", () => Obj("LightmapPlants", "LightmappingPlants", typeof(LightmapPlants)));
-        SceneManager.Register("MainMenu - Trees", () => Obj("LightmapTrees", "LightmappingTrees", typeof(LightmapTrees)));
+        SceneManager.Register("MainMenu - Trees", () => { Obj("LightmapTrees", "LightmappingTrees", typeof(LightmapTrees)); Lightmapped(TreeTags, true, false); });
+        SceneManager.Register("MainMenu - All Plants", () => Lightmapped(PlantTags, true, true));
+        SceneManager.Register("MainMenu - All Plants 4x4", () => Lightmapped(PlantTags, true, true));
+        SceneManager.Register("MainMenu - All Trees", () => Lightmapped(TreeTags, false, true));
+        SceneManager.Register("MainMenu - All Trees 4x4", () => Lightmapped(TreeTags, false, true));
         SceneManager.Register("Scene", Game);
         SceneManager.Register("Scene 4x4", Game);
         SceneManager.Register("MainMenu", Menu);
@@ -116,6 +120,7 @@ public static partial class Scenes
         Obj("AndroidFacebookHost", null, typeof(AndroidFacebookHost));
         World();
         PauseMapAndRemote();
+        GameScenery();
     }
 
     /// <summary>The menu scene: its main loop with the theme music first, then the menu's scripts.</summary>
