@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityStandardAssets.Vehicles.Car;
 using DigitalRuby.RainMaker;
 
 public static partial class Scenes
@@ -18,7 +17,11 @@ public static partial class Scenes
     {
         EngineLoop.Reset();
         ResetAdNetworks();
-        StoreStart(flags);
+        // A boot is a fresh launch: the game's static fields start empty.
+        foreach (Type type in typeof(LoadMainLoop).Assembly.GetTypes())
+            foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                if (!field.IsLiteral && !field.IsInitOnly) field.SetValue(null, null);
+        StorePlatform(flags);
         EngineLoop.FillFields = Inspector.Fill;
         Resources.FolderTypes["PlayerMesh"] = typeof(Mesh);
         Resources.FolderTypes["Materials"] = typeof(Material);
@@ -64,7 +67,11 @@ public static partial class Scenes
     static void Register()
     {
         SceneManager.Register("MainMenu - Plants", () => Obj("LightmapPlants", "LightmappingPlants", typeof(LightmapPlants)));
-        SceneManager.Register("MainMenu - Trees", () => Obj("LightmapTrees", "LightmappingTrees", typeof(LightmapTrees)));
+        SceneManager.Register("MainMenu - Trees", () => { Obj("LightmapTrees", "LightmappingTrees", typeof(LightmapTrees)); Lightmapped(TreeTags, true, false); });
+        SceneManager.Register("MainMenu - All Plants", () => Lightmapped(PlantTags, true, true));
+        SceneManager.Register("MainMenu - All Plants 4x4", () => Lightmapped(PlantTags, true, true));
+        SceneManager.Register("MainMenu - All Trees", () => Lightmapped(TreeTags, false, true));
+        SceneManager.Register("MainMenu - All Trees 4x4", () => Lightmapped(TreeTags, false, true));
         SceneManager.Register("Scene", Game);
         SceneManager.Register("Scene 4x4", Game);
         SceneManager.Register("MainMenu", Menu);
@@ -95,7 +102,7 @@ public static partial class Scenes
         Obj("TVControlsGame", null, typeof(TVControlsGame));
         Obj("Ranger", "Player", typeof(AIHumanCharacterController), typeof(WeaponStateController), typeof(Quest));
         Obj("Main Camera", "MainCamera", typeof(Camera), typeof(ShooterGameCamera), typeof(NightVisionEffect));
-        Obj("Bike", null, typeof(CarController), typeof(BikeMain));
+        Bike();
         Obj("Jeep", null, typeof(CarMain));
         Obj("RiverBoat", null, typeof(RiverBoatMain));
         Obj("Horse", null, typeof(AHorseCharacterController));
@@ -114,7 +121,7 @@ public static partial class Scenes
         Obj("AndroidFacebookHost", null, typeof(AndroidFacebookHost));
         World();
         PauseMapAndRemote();
-        StoreGame();
+        GameScenery();
     }
 
     /// <summary>The menu scene: its main loop with the theme music first, then the menu's scripts.</summary>
