@@ -62,11 +62,8 @@ namespace UnityEngine
 
         public static void SetFloat(string key, float value) { Set(key, 'f', value.ToString("R", CultureInfo.InvariantCulture)); }
 
-        public static string GetString(string key, string defaultValue = "") { return Get(key, 's') ?? defaultValue; }
 
-        public static void SetString(string key, string value) { Set(key, 's', value.Replace('\t', ' ').Replace('\n', ' ')); }
 
-        public static bool HasKey(string key) { return Prefs.ContainsKey(key); }
 
         public static void Save()
         {
