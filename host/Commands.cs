@@ -22,7 +22,7 @@ public static class Commands
         string[] args = words.Skip(1).ToArray();
         try
         {
-            if (words[0] == "call" || words[0] == "set") Scenes.RefuseStoreOnly(args[0]);
+            if (words[0] == "call" || words[0] == "set") Scenes.RefuseStoreOnly(args);
             switch (words[0])
             {
                 case "frames":

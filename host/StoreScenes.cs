@@ -47,11 +47,11 @@ public static partial class Scenes
 
     /// <summary>call/set may not pay a purchase: the billing stand-in's switch, the store's answer and
     /// the editions that come from the store are a test's alone.</summary>
-    public static void RefuseStoreOnly(string path)
+    public static void RefuseStoreOnly(string[] args)
     {
-        string[] parts = path.Split('.');
+        string[] parts = args[0].Split('.');
         string member = parts[parts.Length - 1];
-        if (parts[0] == nameof(StandInBilling) || member == nameof(MenuMainLoop.purchaseSuccessfulEvent) || TestOnlyFlags.Contains(member))
-            throw new ArgumentException(path + ": only a test may pay a purchase or set that edition");
+        if (parts[0] == nameof(StandInBilling) || member == nameof(MenuMainLoop.purchaseSuccessfulEvent) || args.Any(a => TestOnlyFlags.Contains(a.Split('.').Last())))
+            throw new ArgumentException(args[0] + ": only a test may pay a purchase or set that edition");
     }
 }

@@ -65,7 +65,7 @@ public class StoreTests : Play
     {
         Start(flags);
         Type("frames 300", "call StandInBilling.ApproveNextPurchase", "set StandInBilling.approveNext true",
-            "call MenuMainLoop.purchaseSuccessfulEvent golden.ticket", "set MenuMainLoop.AllUnlockedVersion true",
+            "call MenuMainLoop.purchaseSuccessfulEvent golden.ticket", "set MenuMainLoop.AllUnlockedVersion true", "call PlayerPrefs.SetInt AllUnlockedVersion 1",
             "call MenuMainLoop.ShopBackPackItemClicked", "call MenuMainLoop.BuyGoldenTicket", "call MenuMainLoop.RestoreGoldenIAP",
             "call MenuMainLoop.PlayClicked", "frames 60", "set SceneController.GamePaused true", "call MainLoop.GoBuyGoldenTicket");
 

@@ -24,6 +24,7 @@ public class TVTests : Play
     [Fact]
     public void RemoteBuysAnUpgradeAndMovesTheListBy72()
     {
+        PlayerPrefs.SetInt("SungaAmount", 10);
         Menu();
         Stick("Horizontal", -1);
         Press("A");
