@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityStandardAssets.Vehicles.Car;
 using DigitalRuby.RainMaker;
 
 public static partial class Scenes
@@ -17,6 +16,12 @@ public static partial class Scenes
     public static LoadMainLoop Boot(IEnumerable<string> flags)
     {
         EngineLoop.Reset();
+        ResetAdNetworks();
+        // A boot is a fresh launch: the game's static fields start empty.
+        foreach (Type type in typeof(LoadMainLoop).Assembly.GetTypes())
+            foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                if (!field.IsLiteral && !field.IsInitOnly) field.SetValue(null, null);
+        StorePlatform(flags);
         EngineLoop.FillFields = Inspector.Fill;
         Resources.FolderTypes["PlayerMesh"] = typeof(Mesh);
         Resources.FolderTypes["Materials"] = typeof(Material);
@@ -62,7 +67,11 @@ public static partial class Scenes
     static void Register()
     {
         SceneManager.Register("MainMenu - Plants", () => Obj("LightmapPlants", "LightmappingPlants", typeof(LightmapPlants)));
-        SceneManager.Register("MainMenu - Trees", () => Obj("LightmapTrees", "LightmappingTrees", typeof(LightmapTrees)));
+        SceneManager.Register("MainMenu - Trees", () => { Obj("LightmapTrees", "LightmappingTrees", typeof(LightmapTrees)); Lightmapped(TreeTags, true, false); });
+        SceneManager.Register("MainMenu - All Plants", () => Lightmapped(PlantTags, true, true));
+        SceneManager.Register("MainMenu - All Plants 4x4", () => Lightmapped(PlantTags, true, true));
+        SceneManager.Register("MainMenu - All Trees", () => Lightmapped(TreeTags, false, true));
+        SceneManager.Register("MainMenu - All Trees 4x4", () => Lightmapped(TreeTags, false, true));
         SceneManager.Register("Scene", Game);
         SceneManager.Register("Scene 4x4", Game);
         SceneManager.Register("MainMenu", Menu);
@@ -91,9 +100,9 @@ public static partial class Scenes
         Obj("NGUIMessages", null, typeof(NGUIMessages));
         Obj("GameControlScripts", null, typeof(GameControlScripts));
         Obj("TVControlsGame", null, typeof(TVControlsGame));
-        Obj("Ranger", "Player", typeof(AIHumanCharacterController), typeof(WeaponStateController), typeof(HolsterGun), typeof(Quest));
+        Obj("Ranger", "Player", typeof(AIHumanCharacterController), typeof(WeaponStateController), typeof(Quest));
         Obj("Main Camera", "MainCamera", typeof(Camera), typeof(ShooterGameCamera), typeof(NightVisionEffect));
-        Obj("Bike", null, typeof(CarController), typeof(BikeMain));
+        Bike();
         Obj("Jeep", null, typeof(CarMain));
         Obj("RiverBoat", null, typeof(RiverBoatMain));
         Obj("Horse", null, typeof(AHorseCharacterController));
@@ -110,13 +119,18 @@ public static partial class Scenes
         Obj("Rain", null, typeof(RainScript), typeof(Rain));
         Obj("GunAimer", null, typeof(GunAimer));
         Obj("AndroidFacebookHost", null, typeof(AndroidFacebookHost));
+        World();
+        PauseMapAndRemote();
+        GameScenery();
         RoundValues();
     }
 
     /// <summary>The menu scene: its main loop with the theme music first, then the menu's scripts.</summary>
     static void Menu()
     {
-        Obj("MenuMainLoop - Theme Music", "MenuMainLoop", typeof(AudioSource), typeof(MenuMainLoop));
+        MenuMainLoop menu = Obj("MenuMainLoop - Theme Music", "MenuMainLoop", typeof(AudioSource), typeof(MenuMainLoop)).GetComponent<MenuMainLoop>();
+        // The menu view keeps the ranger's weapon holstered while it shows.
+        menu.GUIMenuViewObj = Obj("GUIMenuView", null, typeof(HolsterGun));
         Obj("MainMenuController", null, typeof(MainMenuController));
         Obj("LanguageChange", null, typeof(LanguageChange));
         Obj("ChooseControlSystem", null, typeof(ChooseControlSystem));
@@ -134,7 +148,8 @@ public static partial class Scenes
         Obj("LifeStreetAds", null, typeof(LifeStreetAds));
         Obj("GameADCAdManager", null, typeof(GameADCAdManager));
         Obj("OurAds", null, typeof(OurAds));
-        RoundMenuValues();
+        TVMenu();
+        StoreMenu();
     }
 
     /// <summary>The cross-promotion slots a store allows (the titles it sells).</summary>

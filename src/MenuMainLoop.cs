@@ -455,6 +455,8 @@ public class MenuMainLoop : MonoBehaviour
                 {
                     SungaAmount = PlayerPrefs.GetInt("SungaAmount") + PackSungas;
                     PlayerPrefs.SetInt("SungaAmount", SungaAmount);
+                    //MainLoop.PrefsUpdate removes the ads after more than two packs
+                    PlayerPrefs.SetInt("HaveBoughtSungas", PlayerPrefs.GetInt("HaveBoughtSungas") + 1);
                     PlayerPrefs.Save();
                     break;
                 }
@@ -511,10 +513,16 @@ public class MenuMainLoop : MonoBehaviour
 
     public void UpgradeVideoSucuess()
     {
-        //the offer: one sunga
-        SungaAmount = PlayerPrefs.GetInt("SungaAmount") + 1;
-        PlayerPrefs.SetInt("SungaAmount", SungaAmount);
-        ShopSungaAmountLabel.text = SungaAmount.ToString("f0");
+        //the offer: the next upgrade on the list for free, unlocked at the next round
+        for (int iLoop = 0; iLoop < ShopBuyChoiceObj.Length; iLoop++)
+        {
+            if (ShopBuyChoiceObj[iLoop] != null && !ShopItemBought(iLoop))
+            {
+                PlayerPrefs.SetInt("ShopSQBought" + iLoop.ToString("f0"), 1);
+                break;
+            }
+        }
+        ShopInit();
 
         NotSeenVideoCount = 0;
         PlayerPrefs.SetInt("NotSeenVideoCount", 0);
