@@ -133,6 +133,7 @@ public static partial class Scenes
         Obj("LifeStreetAds", null, typeof(LifeStreetAds));
         Obj("GameADCAdManager", null, typeof(GameADCAdManager));
         Obj("OurAds", null, typeof(OurAds));
+        MenuValues();
     }
 
     /// <summary>The cross-promotion slots a store allows (the titles it sells).</summary>

@@ -114,6 +114,17 @@ public class ContentArrows : MonoBehaviour {
 	
 	void Update()
 	{
+		// A tap's step is applied to the list; otherwise the target follows the list as dragged.
+		if ( ArrowsInUse )
+		{
+			ItemViewScrollRect.horizontalNormalizedPosition = DestItemViewScrollRect;
+			ArrowsInUse = false;
+		}
+		else
+		{
+			DestItemViewScrollRect = ItemViewScrollRect.horizontalNormalizedPosition;
+		}
+		
 		// Left arrow hides near the start (x above -50), and the right arrow hides past MaxAmount.
 		if ( ItemViewRectTrans.anchoredPosition3D.x > MinAmount )
 		{

@@ -169,8 +169,8 @@ public class TryMe : MonoBehaviour
                 }
             }
         }
-        // The Mac branches do not advance first. If the current slot is already allowed, the
-        // banner keeps the same title.
+        // The Mac and iOS branches do not advance first. If the current slot is already allowed,
+        // the banner keeps the same title.
         if (SceneController.MacVersion)
         {
             while (MacTryMe[TryMeNo] == false)
@@ -178,10 +178,7 @@ public class TryMe : MonoBehaviour
                 TryMeFindNext();
             }
         }
-        // This branch runs under the same Mac flag as the one above, so IOSTryMe is only consulted
-        // on Mac builds. It can move past a slot the MacTryMe loop accepted, and that slot is not
-        // checked again against MacTryMe.
-        if (SceneController.MacVersion)
+        if (SceneController.IosVersion)
         {
             while (IOSTryMe[TryMeNo] == false)
             {
