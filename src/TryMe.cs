@@ -169,10 +169,9 @@ public class TryMe : MonoBehaviour
                 }
             }
         }
-        // The Mac and iOS branches do not advance first. If the current slot is already allowed,
-        // the banner keeps the same title.
         if (SceneController.MacVersion)
         {
+            TryMeFindNext();
             while (MacTryMe[TryMeNo] == false)
             {
                 TryMeFindNext();
@@ -180,6 +179,7 @@ public class TryMe : MonoBehaviour
         }
         if (SceneController.IosVersion)
         {
+            TryMeFindNext();
             while (IOSTryMe[TryMeNo] == false)
             {
                 TryMeFindNext();

@@ -208,12 +208,13 @@ public class MenuTests : Play
     }
 
     [Theory]
-    [InlineData("AndroidVersion AmazonVersion", 6)]
-    [InlineData("UniversalVersion", 2)]
-    [InlineData("MacVersion", 2)]
-    public void TryMeStartsOnASlotTheStoreAllows(string flags, int slot)
+    [InlineData("IceAgeGame AndroidVersion AmazonVersion", 6)]
+    [InlineData("IceAgeGame UniversalVersion", 6)]
+    [InlineData("IceAgeGame MacVersion", 7)]
+    [InlineData("AssassinGame MacVersion", 4)]
+    public void TryMeStartsOnTheNextSlotTheStoreAllows(string flags, int slot)
     {
-        Boot("IceAgeGame " + flags);
+        Boot(flags);
         Assert.Equal(slot, Find<TryMe>().TryMeNo);
     }
 
