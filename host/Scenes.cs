@@ -130,7 +130,7 @@ public static partial class Scenes
         MenuMainLoop menu = Obj("MenuMainLoop - Theme Music", "MenuMainLoop", typeof(AudioSource), typeof(MenuMainLoop)).GetComponent<MenuMainLoop>();
         // The menu view keeps the ranger's weapon holstered while it shows.
         menu.GUIMenuViewObj = Obj("GUIMenuView", null, typeof(HolsterGun));
-        Obj("MainMenuController", null, typeof(MainMenuController));
+        Obj("MainMenuController", null, typeof(Animator), typeof(MainMenuController));
         Obj("LanguageChange", null, typeof(LanguageChange));
         Obj("ChooseControlSystem", null, typeof(ChooseControlSystem));
         Obj("ContentArrows", null, typeof(ContentArrows));
@@ -147,6 +147,7 @@ public static partial class Scenes
         Obj("LifeStreetAds", null, typeof(LifeStreetAds));
         Obj("GameADCAdManager", null, typeof(GameADCAdManager));
         Obj("OurAds", null, typeof(OurAds));
+        MenuValues();
         TVMenu();
         StoreMenu();
     }
