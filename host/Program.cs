@@ -2,6 +2,7 @@
 // standard input.
 using System;
 using System.Linq;
+using UnityEngine;
 
 public static class Program
 {
@@ -13,7 +14,10 @@ public static class Program
             Console.WriteLine(refused + " is not a start flag: that edition comes from the store.");
             return 2;
         }
-        Scenes.Boot(args);
+        // The device: a handheld Android phone unless told it is a television or a desktop.
+        AndroidJavaObject.Television = args.Contains("--television");
+        if (args.Contains("--desktop")) SystemInfo.deviceType = DeviceType.Desktop;
+        Scenes.Boot(args.Where(a => !a.StartsWith("--")));
         string line;
         while ((line = Console.ReadLine()) != null && Commands.Run(line)) { }
         return 0;
