@@ -33,11 +33,9 @@ public static partial class Scenes
     }
 
     /// <summary>The menu scene: the TV screens drive the menu's own language dropdown and
-    /// sensitivity slider; the panels they open tween with the menu controller's Animator.</summary>
+    /// sensitivity slider.</summary>
     static void TVMenu()
     {
-        GameObject panels = GameObject.Find("MainMenuController");
-        if (panels.GetComponent<Animator>() == null) panels.AddComponent<Animator>();
         TVControls tv = GameObject.Find("TVControls").GetComponent<TVControls>();
         LanguageChange language = GameObject.Find("LanguageChange").GetComponent<LanguageChange>();
         MenuMainLoop menu = GameObject.FindWithTag("MenuMainLoop").GetComponent<MenuMainLoop>();

@@ -169,20 +169,17 @@ public class TryMe : MonoBehaviour
                 }
             }
         }
-        // The Mac branches do not advance first. If the current slot is already allowed, the
-        // banner keeps the same title.
         if (SceneController.MacVersion)
         {
+            TryMeFindNext();
             while (MacTryMe[TryMeNo] == false)
             {
                 TryMeFindNext();
             }
         }
-        // This branch runs under the same Mac flag as the one above, so IOSTryMe is only consulted
-        // on Mac builds. It can move past a slot the MacTryMe loop accepted, and that slot is not
-        // checked again against MacTryMe.
-        if (SceneController.MacVersion)
+        if (SceneController.IosVersion)
         {
+            TryMeFindNext();
             while (IOSTryMe[TryMeNo] == false)
             {
                 TryMeFindNext();
