@@ -194,7 +194,7 @@ public class RoundJobsTests : Play
     {
         MainLoop round = Round("IceAgeGame", "AndroidVersion", "AllUnlockedVersion");
         Assert.True(round.TrackerButtonObj.activeSelf);
-        Type("set MainLoop.Ranger.position (5,0,5)", "set MainLoop.TrackerTargetTransform.position (100,0,50)", "call MainLoop.TrackerToggle", "frames 90");
+        Type("set MainLoop.Ranger.position (5,0,5)", "set MainLoop.TrackerTargetTransform.position (100,0,50)", "call MainLoop.TrackerToggle", "call MainLoop.TrackerUpdate", "frames 1");
 
         Assert.True(round.StarBurstTrackerObj.activeSelf && round.TrackerSymbolOn.activeSelf && round.StarBurstNavMeshAgent.enabled);
         Assert.Equal(new Vector3(100, 0, 50), round.StarBurstNavMeshAgent.destination);
