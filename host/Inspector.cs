@@ -19,7 +19,7 @@ public static class Inspector
     };
 
     /// <summary>Fields a scene leaves empty, by "Type.Field": the code finds them at run time.</summary>
-    public static readonly HashSet<string> LeftEmpty = new HashSet<string>();
+    public static readonly HashSet<string> LeftEmpty = new HashSet<string> { "MainLoop.TutorialPartsObj" };
 
     /// <summary>The most elements any script indexes (TVControls walks 72 upgrade buttons).</summary>
     public const int DefaultLength = 72;

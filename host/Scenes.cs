@@ -72,7 +72,8 @@ public static partial class Scenes
         SceneManager.Register("MainMenu - All Plants 4x4", () => Lightmapped(PlantTags, true, true));
         SceneManager.Register("MainMenu - All Trees", () => Lightmapped(TreeTags, false, true));
         SceneManager.Register("MainMenu - All Trees 4x4", () => Lightmapped(TreeTags, false, true));
-        SceneManager.Register("Scene", Game);
+        SceneManager.Register("Scene", () => { Game(); Obj("TutorialParts", "TutorialParts"); });
+        SceneManager.Register("Tutorial - 4x4", () => Obj("TutorialParts", "TutorialParts"));
         SceneManager.Register("Scene 4x4", Game);
         SceneManager.Register("MainMenu", Menu);
         SceneManager.Register("AnimalsSafari", () => Animals("SafariAnimals", Safari));
@@ -115,7 +116,6 @@ public static partial class Scenes
         Obj("DayNight", null, typeof(DayNight), typeof(SetDayNight));
         Obj("Scenery", null, typeof(Scenery));
         Obj("ScenearyItems", "ScenearyItems", typeof(ScenearyItems));
-        Obj("TutorialParts", "TutorialParts");
         Obj("Rain", null, typeof(RainScript), typeof(Rain));
         Obj("GunAimer", null, typeof(GunAimer));
         Obj("AndroidFacebookHost", null, typeof(AndroidFacebookHost));
