@@ -136,7 +136,7 @@ public static partial class Scenes
         Obj("ChooseControlSystem", null, typeof(ChooseControlSystem));
         Obj("ContentArrows", null, typeof(ContentArrows));
         TryMe tryMe = Obj("TryMe", null, typeof(TryMe)).GetComponent<TryMe>();
-        Allow(tryMe.AndroidTryMe, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12);
+        Allow(tryMe.AndroidTryMe, 2, 4, 6, 7, 9, 10, 12);
         Allow(tryMe.KindleTryMe, 2, 4, 6, 7, 9, 10);
         Allow(tryMe.AmazonUnderTryMe, 4, 7, 9);
         Allow(tryMe.IOSTryMe, 2, 4, 6, 7, 9, 10, 12);

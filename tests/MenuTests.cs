@@ -199,12 +199,12 @@ public class MenuTests : Play
     {
         Boot("IceAgeGame AndroidVersion");
         TryMe tryMe = Find<TryMe>();
-        Assert.Equal(3, tryMe.TryMeNo);
+        Assert.Equal(6, tryMe.TryMeNo);
 
         Type("call TryMe.TryMeSlideIn");
-        Assert.Equal(5, tryMe.TryMeNo);
-        Assert.Equal(5, PlayerPrefs.GetInt("TryMeNo"));
-        Assert.Equal(tryMe.TryMeReplaceSprite[5], tryMe.TryMeSprite.sprite);
+        Assert.Equal(7, tryMe.TryMeNo);
+        Assert.Equal(7, PlayerPrefs.GetInt("TryMeNo"));
+        Assert.Equal(tryMe.TryMeReplaceSprite[7], tryMe.TryMeSprite.sprite);
     }
 
     [Theory]
