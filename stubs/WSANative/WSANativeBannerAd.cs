@@ -1,5 +1,6 @@
 // Stand-in for WSANative's banner ads: no network; a created banner of an initialised network is kept with its size, place and visibility.
 using System;
+using UnityEngine;
 using System.Collections.Generic;
 
 namespace CI.WSANative.Advertising
@@ -43,6 +44,8 @@ namespace CI.WSANative.Advertising
 
         public static void Initialise(WSABannerAdType adType, string appId, string adUnitId)
         {
+            // The plug-in only works on Windows; elsewhere nothing is set up.
+            if (Application.platform != RuntimePlatform.WSAPlayerX64) return;
             Console.WriteLine("[ads] " + adType + " banner set up: " + appId + " " + adUnitId);
             initialised.Add(adType);
         }

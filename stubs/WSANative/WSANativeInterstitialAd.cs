@@ -1,5 +1,6 @@
 // Stand-in for WSANative's interstitial (video) ads: no network; a requested ad of an initialised network is ready at once and is watched to the end.
 using System;
+using UnityEngine;
 using System.Collections.Generic;
 
 namespace CI.WSANative.Advertising
@@ -33,6 +34,8 @@ namespace CI.WSANative.Advertising
 
         public static void Initialise(WSAInterstitialAdType adType, string appId, string adUnitId)
         {
+            // The plug-in only works on Windows; elsewhere nothing is set up.
+            if (Application.platform != RuntimePlatform.WSAPlayerX64) return;
             Console.WriteLine("[ads] " + adType + " video set up: " + appId + " " + adUnitId);
             initialised.Add(adType);
         }
