@@ -100,8 +100,7 @@ public class AdTests : Play
     [Fact]
     public void W10AdsSetsUpItsNetworksAndTheMapShowsTheBanner()
     {
-        Start("Safari2Game", "Win10Version", "FreeVersion");
-        Type("frames 300", "call MenuMainLoop.PlayClicked", "frames 60");
+        PlayRound("Safari2Game", "Win10Version", "FreeVersion");
 
         Assert.Contains("[ads] Vungle video set up: YOUR_VUNGLE_APP_ID_SAFARI2_FREE", Output);
         Assert.Contains("[ads] Microsoft video set up: YOUR_MS_APP_ID_SAFARI2_MOBILE_FREE", Output);

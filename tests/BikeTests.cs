@@ -9,8 +9,7 @@ public class BikeTests : Play
         PlayerPrefs.SetInt("ShopSQBought17", 1);
         PlayerPrefs.SetInt("GasLevelNo", gas);
         PlayerPrefs.SetInt("GasCansNo", cans);
-        Start(flags);
-        Type("frames 300", "call MenuMainLoop.PlayClicked", "frames 60");
+        PlayRound(flags);
         Vector3 at = Find<BikeMain>().BikeTransform.position;
         Type(System.FormattableString.Invariant($"set SceneController.RangerTransform.position ({at.x}, {at.y}, {at.z})"));
         return Find<BikeMain>();

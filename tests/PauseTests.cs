@@ -3,16 +3,10 @@ using Xunit;
 
 public class PauseTests : Play
 {
-    void Round(params string[] flags)
-    {
-        Start(flags);
-        Type("frames 300", "call MenuMainLoop.PlayClicked", "frames 60");
-    }
-
     [Fact]
     public void EscapeOpensTheMapWithItsMarkersAndResumeClosesIt()
     {
-        Round("Safari2Game", "AndroidVersion");
+        PlayRound("Safari2Game", "AndroidVersion");
         Type("set Quest.AnimalQuestNo 7", "key Escape", "frames 40");
 
         NGUIMessages map = Find<NGUIMessages>();
@@ -37,7 +31,7 @@ public class PauseTests : Play
     [InlineData("RiverBoatMain.CanDriveBoat", "WalkButtonBoat")]
     public void ResumeRebuildsTheControlsOfTheVehicleInUse(string riding, string walkButton)
     {
-        Round("TrophyHuntGame", "AndroidVersion");
+        PlayRound("TrophyHuntGame", "AndroidVersion");
         Type("set " + riding + " true", "call NGUIMessages.PauseClicked", "frames 40", "call NGUIMessages.PauseResumeClicked", "frames 40");
 
         NGUIMessages map = Find<NGUIMessages>();
@@ -50,7 +44,7 @@ public class PauseTests : Play
     [InlineData("set AIHumanCharacterController.RangerDead true")]
     public void PauseDoesNothingWhilePausedOrDead(string state)
     {
-        Round("IceAgeGame", "AndroidVersion");
+        PlayRound("IceAgeGame", "AndroidVersion");
         Type(state, "call NGUIMessages.PauseClicked", "frames 40");
 
         Assert.False(Find<NGUIMessages>().MapIsShowing);

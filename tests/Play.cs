@@ -30,6 +30,13 @@ public abstract class Play : IDisposable
 
     protected void Frames(int n) { Type("frames " + n); }
 
+    /// <summary>Boots, lets the scenes load, and plays a round from the menu.</summary>
+    protected void PlayRound(params string[] flags)
+    {
+        Start(flags);
+        Type("frames 300", "call MenuMainLoop.PlayClicked", "frames 60");
+    }
+
     protected static T Find<T>() { return (T)Commands.Instance(typeof(T)); }
 
     public void Dispose()

@@ -5,8 +5,7 @@ public class RoundJobsTests : Play
 {
     MainLoop Round(params string[] flags)
     {
-        Start(flags);
-        Type("frames 300", "call MenuMainLoop.PlayClicked", "frames 30");
+        PlayRound(flags);
         return Find<MainLoop>();
     }
 

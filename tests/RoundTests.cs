@@ -10,8 +10,7 @@ public class RoundTests : Play
     {
         PlayerPrefs.SetInt("XPBarNoAmount", 42);
         PlayerPrefs.SetInt("HealthBarNoAmount", 80);
-        Start(flags);
-        Type("frames 300", "call MenuMainLoop.PlayClicked", "frames 60");
+        PlayRound(flags);
 
         MainLoop round = Find<MainLoop>();
         Assert.False(round.InMenu);
@@ -26,8 +25,8 @@ public class RoundTests : Play
     [InlineData("TrophyHuntGame", "MacVersion")]
     public void HomeGoesBackToTheMenuAndPlayWorksAgain(params string[] flags)
     {
-        Start(flags);
-        Type("frames 300", "call MenuMainLoop.PlayClicked", "frames 60", "call NGUIMessages.HomeClicked", "frames 60");
+        PlayRound(flags);
+        Type("call NGUIMessages.HomeClicked", "frames 60");
 
         MenuMainLoop menu = Find<MenuMainLoop>();
         Assert.True(menu.MenuScreen);

@@ -5,12 +5,6 @@ using Xunit;
 
 public class WorldTests : Play
 {
-    void PlayRound(params string[] flags)
-    {
-        Start(flags);
-        Type("frames 300", "call MenuMainLoop.PlayClicked", "frames 30");
-    }
-
     [Theory]
     [InlineData("MallardDie", 3, "MallardSpawnTransform", "MallardFlyDestTransform")]
     [InlineData("InsectorsaurusDie", 3, "InsectorsaurusSpawnTransform", "InsectorsaurusFlyDestTransform")]
