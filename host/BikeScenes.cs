@@ -7,8 +7,6 @@ public static partial class Scenes
 {
     /// <summary>Terrain sits on this layer, the one BikeMain's rays look for.</summary>
     const int TerrainLayer = 8;
-    /// <summary>The upgrade (shop item) that puts the bike in every title's rounds.</summary>
-    const int BikeItem = 17;
 
     static void Bike()
     {
@@ -38,10 +36,6 @@ public static partial class Scenes
         terrain.transform.localPosition = Vector3.down * 0.3f;
         // The landing clip runs past the 1.3 s at which the rider is back on foot.
         Animation.ClipLengths["AssassinSomersualtLand"] = 1.5f;
-
-        MainLoop round = GameObject.Find("MainLoop").GetComponent<MainLoop>();
-        foreach (bool[] title in new[] { round.IsDinosaur, round.IsSafari, round.IsIceAge, round.IsTrophyHunt, round.IsFortress, round.IsAssassin })
-            title[BikeItem] = true;
 
         Transform ranger = GameObject.Find("Ranger").transform;
         ranger.GetComponent<AIHumanCharacterController>().HumanTransform = ranger;

@@ -53,6 +53,13 @@ public static partial class Scenes
         "QuercusTree_C_MasterLod1 QuercusTree_C_LOD1 QuercusTree_D_MasterLod0 QuercusTree_D_LOD0 " +
         "QuercusTree_D_MasterLod1 QuercusTree_D_LOD1").Split(' ');
 
+    /// <summary>A trees scene: its own LightmapTrees (one a scene), with the masters or the copies.</summary>
+    static void Trees(bool masters, bool copies)
+    {
+        Obj("LightmapTrees", "LightmappingTrees", typeof(LightmapTrees));
+        Lightmapped(TreeTags, masters, copies);
+    }
+
     /// <summary>Lightmapped scenery from a tag table: each master named by its tag with its own
     /// baked tile (index n, a quarter-size tile), and one unbaked copy for each copy tag.</summary>
     static void Lightmapped(string[] tags, bool masters, bool copies)
@@ -111,6 +118,10 @@ public static partial class Scenes
 
         Rain rain = GameObject.Find("Rain").GetComponent<Rain>();
         rain.RainScript = rain.GetComponent<DigitalRuby.RainMaker.RainScript>();
+        // Showers come in the game; the snow the bike turns on near the snow area holds them off.
+        rain.RainAvailable = true;
+        rain.SnowObj = GameObject.Find("Bike").GetComponent<BikeMain>().SnowObj = new GameObject("Snow");
+        rain.SnowObj.SetActive(false);
         Obj("StillAnimationFrame", null, typeof(StillAnimationFrame));
         Obj("Book", null, typeof(Book));
         Obj("CampFire", null, typeof(CampFire));

@@ -67,11 +67,11 @@ public static partial class Scenes
     static void Register()
     {
         SceneManager.Register("MainMenu - Plants", () => Obj("LightmapPlants", "LightmappingPlants", typeof(LightmapPlants)));
-        SceneManager.Register("MainMenu - Trees", () => { Obj("LightmapTrees", "LightmappingTrees", typeof(LightmapTrees)); Lightmapped(TreeTags, true, false); });
+        SceneManager.Register("MainMenu - Trees", () => Trees(true, false));
         SceneManager.Register("MainMenu - All Plants", () => Lightmapped(PlantTags, true, true));
         SceneManager.Register("MainMenu - All Plants 4x4", () => Lightmapped(PlantTags, true, true));
-        SceneManager.Register("MainMenu - All Trees", () => Lightmapped(TreeTags, false, true));
-        SceneManager.Register("MainMenu - All Trees 4x4", () => Lightmapped(TreeTags, false, true));
+        SceneManager.Register("MainMenu - All Trees", () => Trees(false, true));
+        SceneManager.Register("MainMenu - All Trees 4x4", () => Trees(false, true));
         SceneManager.Register("Scene", () => { Game(); Obj("TutorialParts", "TutorialParts"); });
         SceneManager.Register("Tutorial - 4x4", () => Obj("TutorialParts", "TutorialParts"));
         SceneManager.Register("Scene 4x4", Game);

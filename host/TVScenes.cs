@@ -33,13 +33,14 @@ public static partial class Scenes
     }
 
     /// <summary>The menu scene: the TV screens drive the menu's own language dropdown and
-    /// sensitivity slider.</summary>
+    /// sensitivity slider; the sunga shop's packs sit as far apart as the upgrades.</summary>
     static void TVMenu()
     {
         TVControls tv = GameObject.Find("TVControls").GetComponent<TVControls>();
         LanguageChange language = GameObject.Find("LanguageChange").GetComponent<LanguageChange>();
         MenuMainLoop menu = GameObject.FindWithTag("MenuMainLoop").GetComponent<MenuMainLoop>();
         tv.MenuLangaugeDropdown = language.myDropdown ?? (language.myDropdown = new GameObject("LanguageDropdown").AddComponent<Dropdown>());
+        tv.SungaScrollAmount = 72f;
         tv.ControlsSensitivitySlider = menu.SensitivitySliderUI ?? (menu.SensitivitySliderUI = new GameObject("SensitivitySlider").AddComponent<Slider>());
     }
 }

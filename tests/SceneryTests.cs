@@ -30,14 +30,12 @@ public class SceneryTests : Play
     public void CopiesShareTheirMastersLightmapTile()
     {
         Start("IceAgeGame", "AndroidVersion");
-        Frames(130);
-        Type("spawn CopyC1 AvacadoTree_C_LOD1 Renderer", "spawn Holder LightmappingTrees LightmapTrees");
-        GameObject holder = GameObject.Find("Holder");
-        Frames(1);
+        Frames(300);
 
-        SameTile(Lit("AvacadoTree_C_MasterLod1"), Lit("CopyC1"));
-        Assert.NotEqual(Lit("AvacadoTree_C_MasterLod0").lightmapIndex, Lit("CopyC1").lightmapIndex);
-        Assert.True(holder == null);
+        SameTile(Lit("AvacadoTree_C_MasterLod1"), Lit("AvacadoTree_C_LOD1"));
+        SameTile(Lit("QuercusTree_D_MasterLod1"), Lit("QuercusTree_D_LOD1"));
+        Assert.NotEqual(Lit("AvacadoTree_C_MasterLod0").lightmapIndex, Lit("AvacadoTree_C_LOD1").lightmapIndex);
+        Assert.Null(GameObject.FindWithTag("LightmappingTrees"));
         SameTile(Lit("BanaPlantBMasterLod1"), Lit("BanaBLod1"));
         ScenearyItems items = Find<ScenearyItems>();
         SameTile(items.MasterShackBrokenObj.GetComponent<Renderer>(), items.ShacksBrokenObjs[6].GetComponent<Renderer>());
@@ -64,15 +62,15 @@ public class SceneryTests : Play
     }
 
     [Fact]
-    public void ShowerRisesToItsPeakHoldsAndStops()
+    public void ShowerComesInARoundRisesToItsPeakHoldsAndStops()
     {
-        Start("IceAgeGame", "AndroidVersion");
-        Frames(130);
-        Type("call Random.InitState 1", "call Rain.SetUp", "set Rain.RainAvailable true", "set Rain.Raining true");
+        Random.InitState(35);
+        PlayRound("Safari2Game", "AndroidVersion");
         Rain rain = Find<Rain>();
         List<float> shower = new List<float>();
         bool held = false;
-        for (int i = 0; i < 3000 && rain.Raining; i++)
+        for (int i = 0; i < 3000 && !rain.Raining; i++) Frames(1);
+        for (int i = 0; i < 9000 && rain.Raining; i++)
         {
             Frames(1);
             shower.Add(rain.RainScript.RainIntensity);

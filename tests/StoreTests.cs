@@ -5,21 +5,28 @@ using Xunit;
 
 public class StoreTests : Play
 {
-    [Fact]
-    public void AnUpgradeBoughtWithSungasIsUnlockedAtTheNextRound()
+    [Theory]
+    [InlineData("IceAgeGame", 13)]
+    [InlineData("Safari2Game", 1)]
+    public void UpgradesAndAnAnimalBoughtWithSungasAreUnlockedAtTheNextRound(string title, int marker)
     {
-        PlayerPrefs.SetInt("SungaAmount", 25);
-        Start("IceAgeGame", "AndroidVersion");
-        Type("frames 300", "call MenuMainLoop.ShopInit", "call MenuMainLoop.ShopBuyItemClicked 17", "call MenuMainLoop.ClickedBuyYesButton");
+        PlayerPrefs.SetInt("SungaAmount", 45);
+        Start(title, "AndroidVersion");
+        Frames(300);
+        int animal = System.Array.IndexOf(Find<MainLoop>().AnimalsQuestUnlocked, marker);
+        foreach (int item in new[] { 6, 45, 63, animal })
+            Type("call MenuMainLoop.ShopInit", "call MenuMainLoop.ShopBuyItemClicked " + item, "call MenuMainLoop.ClickedBuyYesButton");
 
         MenuMainLoop menu = Find<MenuMainLoop>();
-        Assert.Equal(1, PlayerPrefs.GetInt("ShopSQBought17"));
-        Assert.Equal((25 - menu.ShopItemPrices[17]).ToString(), menu.ShopSungaAmountLabel.text);
-        Assert.False(menu.ShopBuyChoiceObj[17].activeSelf);
-        Assert.False(Find<BikeMain>().BikeOn);
+        Assert.Equal(1, PlayerPrefs.GetInt("ShopSQBought" + animal));
+        Assert.Equal((45 - 4 * menu.ShopItemPrices[6]).ToString(), menu.ShopSungaAmountLabel.text);
+        Assert.False(menu.ShopBuyChoiceObj[63].activeSelf);
+        Assert.False(Find<CarMain>().JeepOn);
 
         Type("call MenuMainLoop.PlayClicked", "frames 60");
-        Assert.True(Find<BikeMain>().BikeOn);
+        Assert.True(Find<CarMain>().JeepOn && Find<AIHumanCharacterController>().MinesUnlocked && Find<MainLoop>().TrackerButtonObj.activeSelf);
+        Assert.True(Find<Quest>().AnimalQuestOn[marker]);
+        Assert.False(Find<Quest>().AnimalQuestOn[marker + 1]);
     }
 
     [Theory]

@@ -41,6 +41,24 @@ public class TVTests : Play
     }
 
     [Fact]
+    public void RemoteMovesTheSungaShopByItsStep()
+    {
+        Menu();
+        Stick("Horizontal", -1);
+        Press("A");
+        for (int i = 0; i < 3; i++) Stick("Vertical", 1);
+        Press("A");
+        TVControls tv = Find<TVControls>();
+        Assert.True(tv.TVShopsScreen);
+
+        Stick("Horizontal", 1);
+        Assert.Equal(1, tv.ShopItemNo);
+        Assert.Equal(-72f, tv.ShopEndContentTransform.position.x);
+        Stick("Horizontal", -1);
+        Assert.Equal(0f, tv.ShopEndContentTransform.position.x);
+    }
+
+    [Fact]
     public void AHeldStickStepsOnceEvery13Frames()
     {
         Menu();
