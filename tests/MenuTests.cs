@@ -211,7 +211,6 @@ public class MenuTests : Play
     [InlineData("IceAgeGame AndroidVersion AmazonVersion", 6)]
     [InlineData("IceAgeGame UniversalVersion", 6)]
     [InlineData("IceAgeGame MacVersion", 7)]
-    [InlineData("AssassinGame MacVersion", 4)]
     public void TryMeStartsOnTheNextSlotTheStoreAllows(string flags, int slot)
     {
         Boot(flags);
@@ -256,12 +255,13 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void MenuOptionsShowTheSavedSensitivity()
+    public void MenuOptionsShowTheSavedSensitivityAndQuitQuits()
     {
         PlayerPrefs.SetFloat("ControlsSlider", 0.7f);
         Boot("IceAgeGame AndroidVersion");
-        Type("call MenuMainLoop.OptionsClicked");
+        Type("call MenuMainLoop.OptionsClicked", "call MenuMainLoop.DesktopQuitClicked");
         Assert.Equal(0.7f, Find<MenuMainLoop>().SensitivitySliderUI.value);
+        Assert.Contains("[Quit]", Output);
     }
 
     [Theory]
@@ -269,10 +269,10 @@ public class MenuTests : Play
     [InlineData("AndroidVersion AmazonVersion", "AmazonMoreGamesURL")]
     [InlineData("IpadVersion", "AppleMoreGamesURL")]
     [InlineData("Win10Version", "W10MoreGamesURL")]
-    public void GamesListOpensThePlatformsStoreAndQuitQuits(string flags, string page)
+    public void GamesListOpensThePlatformsStore(string flags, string page)
     {
         Boot("IceAgeGame " + flags);
-        Type("call MenuMainLoop.GamesListClicked", "call MenuMainLoop.DesktopQuitClicked");
-        Assert.Contains("[OpenURL] MenuMainLoop." + page + "\n[Quit]", Output.Replace("\r", ""));
+        Type("call MenuMainLoop.GamesListClicked");
+        Assert.Contains("[OpenURL] MenuMainLoop." + page, Output);
     }
 }

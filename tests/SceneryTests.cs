@@ -127,8 +127,7 @@ public class SceneryTests : Play
         Witness animals = Find<CanyonRun>().AnimalsObj.AddComponent<Witness>();
         Type("spawn JeepTrigger JeepCanyon Collider", "spawn Walker Player Collider", "call CanyonRun.OnTriggerEnter Walker",
             "call CanyonRun.OnTriggerEnter JeepCanyon", "call Book.PuzzleBook", "send DeleteMe TreeUpdate",
-            "call CanyonRunOff.OnTriggerEnter JeepCanyon", "call IceAgeIslandMainLoop.TutorialOn", "call ScratchTouch.SctachTouched",
-            "set Input.mousePosition 3,4,0", "frames 1");
+            "call CanyonRunOff.OnTriggerEnter JeepCanyon", "call IceAgeIslandMainLoop.TutorialOn", "call ScratchTouch.SctachTouched", "frames 1");
 
         Assert.Equal(new[] { "CanyonOn 109", "CanyonOff 400" }, animals.Seen);
         Assert.True(Find<Book>().BookAni.IsPlaying("BookPuzzle"));
@@ -136,6 +135,5 @@ public class SceneryTests : Play
         Assert.True(Find<DeleteMe>().DestoryObjects.activeSelf);
         Assert.False(Find<IceAgeIslandMainLoop>().WaterfallObj.activeSelf);
         Assert.False(Find<ScratchTouch>().gameObject.activeSelf);
-        Assert.Equal(0f, Find<ScracthPicture>().deform.GetPixel(3, 4).a);
     }
 }

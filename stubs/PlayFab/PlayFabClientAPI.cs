@@ -15,7 +15,6 @@ namespace PlayFab.ClientModels
     public class LoginResult
     {
         public string PlayFabId;
-        public bool NewlyCreated;
     }
 }
 
@@ -50,7 +49,7 @@ namespace PlayFab
                 if (string.IsNullOrEmpty(request.CustomId))
                     errorCallback(new PlayFabError { ErrorMessage = "Invalid custom id" });
                 else
-                    resultCallback(new LoginResult { PlayFabId = ((uint)request.CustomId.GetHashCode()).ToString("X8"), NewlyCreated = request.CreateAccount });
+                    resultCallback(new LoginResult { PlayFabId = ((uint)request.CustomId.GetHashCode()).ToString("X8") });
                 Destroy(gameObject);
             }
         }

@@ -13,15 +13,9 @@ namespace UnityEngine
 
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
-        public bool CompareTag(string t) { return gameObject.tag == t; }
-
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 
         public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
-
-        public T GetComponentInChildren<T>(bool includeInactive = false) { return gameObject.GetComponentInChildren<T>(includeInactive); }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
 
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {

@@ -31,8 +31,6 @@ namespace UnityEngine
 
         public void SetPixel(int x, int y, Color color) { pixels[Index(x, y)] = color; }
 
-        public Color GetPixel(int x, int y) { return pixels[Index(x, y)]; }
-
         /// <summary>Hands the set pixels on to what is shown (the GPU's copy in Unity).</summary>
         public void Apply() { shown = (Color[])pixels.Clone(); }
     }

@@ -34,8 +34,6 @@ namespace UnityEngine
             if (before != gameObject.activeInHierarchy) EngineLoop.ActiveChanged(gameObject, !before);
         }
 
-        public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-
         public Transform GetChild(int index) { return children[index]; }
 
         public Transform Find(string path)
@@ -76,10 +74,6 @@ namespace UnityEngine
 
         public Vector3 forward { get { return rotation * Vector3.forward; } }
 
-        public Vector3 right { get { return rotation * Vector3.right; } }
-
-        public Vector3 up { get { return rotation * Vector3.up; } }
-
         public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
 
         public Vector3 InverseTransformPoint(Vector3 p)
@@ -102,7 +96,5 @@ namespace UnityEngine
         }
 
         public void Rotate(Vector3 eulers) { localRotation = localRotation * Quaternion.Euler(eulers); }
-
-        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
     }
 }
