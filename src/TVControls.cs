@@ -1600,7 +1600,7 @@ public class TVControls : MonoBehaviour {
 	}
 
 	public void MenuPlayButtonActivate () {
-		if (!MenuMainLoop.TVVersion) {
+		if (!MenuMainLoop.TVVersion || !MenuMainLoop.MenuScreen) {
 			return;
 		}
 

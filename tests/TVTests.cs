@@ -91,6 +91,19 @@ public class TVTests : Play
     }
 
     [Fact]
+    public void BackFromInGameOptionsLeavesTheMenuRemoteQuiet()
+    {
+        Round();
+        Press("B");
+        Stick("Vertical", -1);
+        Press("A");
+        Assert.True(Find<TVControls>().TVAllOptionScreen);
+        Press("B");
+        Assert.False(Find<TVControls>().TVMenuScreen);
+        Assert.True(Find<TVControlsGame>().TVPauseScreen);
+    }
+
+    [Fact]
     public void ShoulderSkipsToTheCampFireAndYBuildsIt()
     {
         Round();
