@@ -494,16 +494,16 @@ public class NGUIMessages : MonoBehaviour
                 else
                 {
                     if (player.GetButtonDown ("B") ||
-                        Input.GetKeyDown (KeyCode.Escape))
+                        Input.GetKeyDown (KeyCode.Escape) ||
+                        player.GetButtonDown ("Map"))
                     {
-                        // B or Escape also sets up the TV controls for the pause screen, while the
-                        // Map button only opens the map.
+                        // B, Escape or the Map button also sets up the TV controls for the pause
+                        // screen, when the pause happened (not after the ranger died).
                         PauseClicked ();
-                        TVControlsGame.PauseHomeButtonActivate();
-                    }
-                    if (player.GetButtonDown ("Map")) 
-                    {
-                        PauseClicked ();
+                        if (MapScrollOpening == true)
+                        {
+                            TVControlsGame.PauseHomeButtonActivate();
+                        }
                     }
                 }
             }

@@ -104,6 +104,17 @@ public class TVTests : Play
     }
 
     [Fact]
+    public void MapButtonSetsUpThePauseMenuThatBCloses()
+    {
+        Round();
+        Press("Map");
+        Assert.True(Find<TVControlsGame>().TVPauseScreen);
+        Press("B");
+        Frames(30);
+        Assert.False(Find<SceneController>().GamePaused);
+    }
+
+    [Fact]
     public void ShoulderSkipsToTheCampFireAndYBuildsIt()
     {
         Round();
@@ -126,6 +137,16 @@ public class TVTests : Play
         Press("A");
         Assert.Equal(xp, PlayerPrefs.GetInt("XPBarNoAmount"));
         Assert.Equal(inMenu, Find<MainLoop>().InMenu);
+    }
+
+    [Fact]
+    public void BOnTheDieScreenSetsUpNoPauseMenu()
+    {
+        Round();
+        Type("call AIHumanCharacterController.OnDie", "frames 120");
+        Press("B");
+        Assert.False(Find<TVControlsGame>().TVPauseScreen);
+        Assert.True(Find<TVControlsGame>().TVDieScreen);
     }
 
     [Fact]
