@@ -31,6 +31,7 @@ public class AdTests : Play
         Saved(2, 0);
         Type("frames 300", "call MenuMainLoop.PlayUpgradeAd");
         Type(then);
+        Frames(1);
 
         Assert.Contains(seen, Output);
         Assert.Equal(1, PlayerPrefs.GetInt("ShopSQBought1"));

@@ -140,6 +140,17 @@ public class TVTests : Play
     }
 
     [Fact]
+    public void ContinueByAdHandsTheRemoteBackToTheItemBar()
+    {
+        Round();
+        Type("call AIHumanCharacterController.OnDie", "frames 120");
+        Press("A");
+        Assert.True(Find<TVControlsGame>().TVGameScreen);
+        Type("button LeftTopShoulder", "frames 1");
+        Assert.Equal(5, Find<TVControlsGame>().SelectionNo);
+    }
+
+    [Fact]
     public void BOnTheDieScreenSetsUpNoPauseMenu()
     {
         Round();

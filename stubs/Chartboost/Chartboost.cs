@@ -1,6 +1,8 @@
-// Stand-in for the Chartboost SDK: rewarded videos with no network; a cached video is there at once and is watched to the end.
+// Stand-in for the Chartboost SDK: rewarded videos with no network; a cached video is there at once and is watched to the end, reported on the next frame.
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using UnityEngine;
 
 namespace ChartboostSDK
 {
@@ -83,7 +85,8 @@ namespace ChartboostSDK
             return created && cachedRewardedVideos.Contains(location);
         }
 
-        // A shown video is played to the end (no click) and closed; with auto-cache on the next one is cached.
+        // A shown video is played to the end (no click) and closed; as a real network does, it
+        // reports after the video (on the next frame); with auto-cache on the next one is cached.
         public static void showRewardedVideo(CBLocation location)
         {
             if (!hasRewardedVideo(location))
@@ -100,17 +103,29 @@ namespace ChartboostSDK
             {
                 willDisplayVideo(location);
             }
-            if (didCompleteRewardedVideo != null)
+            VideoPlayer video = new GameObject("Chartboost video").AddComponent<VideoPlayer>();
+            video.StartCoroutine(video.Watched(location));
+        }
+
+        // The object a shown video plays on; it is gone once the video is reported.
+        private class VideoPlayer : MonoBehaviour
+        {
+            public IEnumerator Watched(CBLocation location)
             {
-                didCompleteRewardedVideo(location, 1);
-            }
-            if (didCloseRewardedVideo != null)
-            {
-                didCloseRewardedVideo(location);
-            }
-            if (autoCacheAds)
-            {
-                cacheRewardedVideo(location);
+                yield return null;
+                Destroy(gameObject);
+                if (didCompleteRewardedVideo != null)
+                {
+                    didCompleteRewardedVideo(location, 1);
+                }
+                if (didCloseRewardedVideo != null)
+                {
+                    didCloseRewardedVideo(location);
+                }
+                if (autoCacheAds)
+                {
+                    cacheRewardedVideo(location);
+                }
             }
         }
     }

@@ -1,5 +1,6 @@
-// Stand-in for WSANative's interstitial (video) ads: no network; a requested ad of an initialised network is ready at once and is watched to the end.
+// Stand-in for WSANative's interstitial (video) ads: no network; a requested ad of an initialised network is ready at once and is watched to the end, reported on the next frame.
 using System;
+using System.Collections;
 using UnityEngine;
 using System.Collections.Generic;
 
@@ -54,7 +55,8 @@ namespace CI.WSANative.Advertising
             }
         }
 
-        // Only a ready ad is shown; it plays to the end and is spent.
+        // Only a ready ad is shown; it plays to the end and is spent. As a real network does, it
+        // reports after the video (on the next frame).
         public static void ShowAd(WSAInterstitialAdType adType)
         {
             if (!ready.Remove(adType))
@@ -62,9 +64,21 @@ namespace CI.WSANative.Advertising
                 return;
             }
             Console.WriteLine("[ads] " + adType + " video watched");
-            if (Completed != null)
+            VideoPlayer video = new GameObject(adType + " video").AddComponent<VideoPlayer>();
+            video.StartCoroutine(video.Watched(adType));
+        }
+
+        // The object a shown video plays on; it is gone once the video is reported.
+        private class VideoPlayer : MonoBehaviour
+        {
+            public IEnumerator Watched(WSAInterstitialAdType adType)
             {
-                Completed(adType);
+                yield return null;
+                Destroy(gameObject);
+                if (Completed != null)
+                {
+                    Completed(adType);
+                }
             }
         }
     }
