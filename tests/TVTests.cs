@@ -109,6 +109,30 @@ public class TVTests : Play
     }
 
     [Fact]
+    public void BackFromInGameOptionsLeavesTheMenuRemoteQuiet()
+    {
+        Round();
+        Press("B");
+        Stick("Vertical", -1);
+        Press("A");
+        Assert.True(Find<TVControls>().TVAllOptionScreen);
+        Press("B");
+        Assert.False(Find<TVControls>().TVMenuScreen);
+        Assert.True(Find<TVControlsGame>().TVPauseScreen);
+    }
+
+    [Fact]
+    public void MapButtonSetsUpThePauseMenuThatBCloses()
+    {
+        Round();
+        Press("Map");
+        Assert.True(Find<TVControlsGame>().TVPauseScreen);
+        Press("B");
+        Frames(30);
+        Assert.False(Find<SceneController>().GamePaused);
+    }
+
+    [Fact]
     public void ShoulderSkipsToTheCampFireAndYBuildsIt()
     {
         Round();
@@ -131,6 +155,27 @@ public class TVTests : Play
         Press("A");
         Assert.Equal(xp, PlayerPrefs.GetInt("XPBarNoAmount"));
         Assert.Equal(inMenu, Find<MainLoop>().InMenu);
+    }
+
+    [Fact]
+    public void ContinueByAdHandsTheRemoteBackToTheItemBar()
+    {
+        Round();
+        Type("call AIHumanCharacterController.OnDie", "frames 120");
+        Press("A");
+        Assert.True(Find<TVControlsGame>().TVGameScreen);
+        Type("button LeftTopShoulder", "frames 1");
+        Assert.Equal(5, Find<TVControlsGame>().SelectionNo);
+    }
+
+    [Fact]
+    public void BOnTheDieScreenSetsUpNoPauseMenu()
+    {
+        Round();
+        Type("call AIHumanCharacterController.OnDie", "frames 120");
+        Press("B");
+        Assert.False(Find<TVControlsGame>().TVPauseScreen);
+        Assert.True(Find<TVControlsGame>().TVDieScreen);
     }
 
     [Fact]
