@@ -31,7 +31,6 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) { EngineLoop.DestroyLater(obj); }
 
-
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             if (original is GameObject go)
