@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The ranger's weapon: drawn (gunOn) or in the holster, the compound bow or the gun, and the clips
-/// and bullets that MainLoop.PrefsUpdate loads. Holstering and drawing can be asked every frame.
+/// that MainLoop.PrefsUpdate loads, and the bullets saved under "bullets". Holstering and drawing can
+/// be asked every frame.
 /// </summary>
 public class WeaponStateController : MonoBehaviour
 {
@@ -14,6 +15,11 @@ public class WeaponStateController : MonoBehaviour
 
     public GameObject GunObj;
     public GameObject CompoundBowObj;
+
+    void Awake()
+    {
+        bullets = PlayerPrefs.GetInt("bullets");
+    }
 
     public void HolsterGun()
     {

@@ -57,6 +57,17 @@ public class RoundJobsTests : Play
     }
 
     [Fact]
+    public void SavedBulletsShowAtTheNextBoot()
+    {
+        PlayerPrefs.SetInt("GunClipsNo", 2);
+        PlayerPrefs.SetInt("bullets", 4);
+        MainLoop round = Round("IceAgeGame", "AndroidVersion");
+
+        Assert.True(round.GunClipBullets[4].activeSelf);
+        Assert.False(round.GunClipBullets[5].activeSelf);
+    }
+
+    [Fact]
     public void TutorialRunsWithItsSliderAndEndsInANormalRound()
     {
         PlayerPrefs.SetFloat("ControlsSlider", 0.99f);
