@@ -2271,6 +2271,10 @@ public class MainLoop : MonoBehaviour
         // Nothing in the game loop runs while in the menu, because of the early return above.
         ParachuteUpdate();
         HealthCheck();
+
+        // The tracker is sent off from the ranger again every 3 s (90 frames at 30 fps).
+        StarburstCount++;
+        if (StarburstCount >= 90) { StarburstCount = 0; TrackerUpdate(); }
     }
 
     #region Tracker

@@ -204,7 +204,7 @@ public class RoundJobsTests : Play
     {
         MainLoop round = Round("IceAgeGame", "AndroidVersion", "AllUnlockedVersion");
         Assert.True(round.TrackerButtonObj.activeSelf);
-        Type("set MainLoop.Ranger.position (5,0,5)", "set MainLoop.TrackerTargetTransform.position (100,0,50)", "call MainLoop.TrackerToggle", "call MainLoop.TrackerUpdate", "frames 1");
+        Type("set MainLoop.Ranger.position (5,0,5)", "set MainLoop.TrackerTargetTransform.position (100,0,50)", "call MainLoop.TrackerToggle", "frames 90");
 
         Assert.True(round.StarBurstTrackerObj.activeSelf && round.TrackerSymbolOn.activeSelf && round.StarBurstNavMeshAgent.enabled);
         Assert.Equal(new Vector3(100, 0, 50), round.StarBurstNavMeshAgent.destination);
@@ -213,6 +213,14 @@ public class RoundJobsTests : Play
 
         Type("call MainLoop.TrackerToggle");
         Assert.False(round.StarBurstTrackerObj.activeSelf || round.TrackerSymbolOn.activeSelf);
+    }
+
+    [Fact]
+    public void TrackerStaysPutInTheTutorial()
+    {
+        Start("IceAgeGame", "AndroidVersion", "AllUnlockedVersion");
+        Type("frames 300", "call MenuMainLoop.TutorialPlayClicked", "set MainLoop.TrackerTargetTransform.position (100,0,50)", "call MainLoop.TrackerToggle", "frames 90");
+        Assert.Equal(Vector3.zero, Find<MainLoop>().StarBurstNavMeshAgent.destination);
     }
 
     [Fact]
