@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The hunting quest: which animal is wanted now (AnimalQuestNo, 1..35, the map marker index), the
-/// quest panel, and the build-quest data the scene hands over.
+/// quest panel, and the build-quest data the scene hands over. A game over (MainLoop.GameFadeOut
+/// after a death) takes the game back to the menu.
 /// </summary>
 public class Quest : MonoBehaviour
 {
@@ -14,6 +15,7 @@ public class Quest : MonoBehaviour
     public bool GameOver;
     public GameObject QuestObj;
     public Animation QuestAnimation;
+    public MainLoop MainLoop;
 
     [Header("Build Quest")]
     public bool QuestBuidBegin;
@@ -31,6 +33,12 @@ public class Quest : MonoBehaviour
         if (QuestOpening == true && QuestAnimation.IsPlaying("QuestOpen") == false)
         {
             QuestOpening = false;
+        }
+
+        if (GameOver == true)
+        {
+            GameOver = false;
+            MainLoop.GameToMenu();
         }
     }
 

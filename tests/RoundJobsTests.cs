@@ -145,6 +145,18 @@ public class RoundJobsTests : Play
     }
 
     [Fact]
+    public void DeathFadeGoesBackToTheMenuAndTheNextRoundStartsAt15Percent()
+    {
+        MainLoop round = Round("IceAgeGame", "AndroidVersion");
+        Type("call MainLoop.HealthMinus 100", "call MainLoop.BloodFinished", "call MainLoop.GameFadeOut", "frames 30");
+        Assert.True(round.InMenu && Find<MenuMainLoop>().MenuScreen);
+
+        Type("call MenuMainLoop.PlayClicked", "frames 60");
+        Assert.False(round.InMenu || Find<AIHumanCharacterController>().RangerDead);
+        Assert.Equal("15%", round.HealthPercentLabel.text);
+    }
+
+    [Fact]
     public void DangerPanelShowsWhileADangerGroupIsNearAndHidesAfter125Frames()
     {
         MainLoop round = Round("IceAgeGame", "AndroidVersion");
