@@ -33,7 +33,8 @@ public static partial class Scenes
     }
 
     /// <summary>The menu scene: the TV screens drive the menu's own language dropdown and
-    /// sensitivity slider.</summary>
+    /// sensitivity slider, and the music and lowest toggles, whose changes go to the menu's main
+    /// loop (the lowest one starts off).</summary>
     static void TVMenu()
     {
         TVControls tv = GameObject.Find("TVControls").GetComponent<TVControls>();
@@ -41,5 +42,8 @@ public static partial class Scenes
         MenuMainLoop menu = GameObject.FindWithTag("MenuMainLoop").GetComponent<MenuMainLoop>();
         tv.MenuLangaugeDropdown = language.myDropdown ?? (language.myDropdown = new GameObject("LanguageDropdown").AddComponent<Dropdown>());
         tv.ControlsSensitivitySlider = menu.SensitivitySliderUI ?? (menu.SensitivitySliderUI = new GameObject("SensitivitySlider").AddComponent<Slider>());
+        (tv.GfxMusicToggle = new GameObject("GfxMusicToggle").AddComponent<Toggle>()).onValueChanged.AddListener(menu.MusicChanged);
+        (tv.GfxLowestToggle = new GameObject("GfxLowestToggle").AddComponent<Toggle>()).isOn = false;
+        tv.GfxLowestToggle.onValueChanged.AddListener(menu.LowestChanged);
     }
 }

@@ -184,6 +184,26 @@ public class MenuMainLoop : MonoBehaviour
         PlayerPrefs.Save();
     }
 
+    //menu options music and lowest settings toggles
+    public void MusicChanged(bool value)
+    {
+        MusicOn = value;
+        if (MusicOn && MenuScreen)
+        {
+            MusicTheme.volume = MenuMusicVolume;
+            MusicTheme.Play();
+        }
+        else
+        {
+            MusicTheme.Stop();
+        }
+    }
+
+    public void LowestChanged(bool value)
+    {
+        LowestSettings = value;
+    }
+
     //menu to game
     public void PlayClicked()
     {

@@ -71,6 +71,26 @@ public class TVTests : Play
     }
 
     [Fact]
+    public void MusicToggleStopsAndPlaysTheThemeAndLowestHidesTheTeasers()
+    {
+        Menu();
+        Stick("Vertical", -1);
+        Press("A");
+        Stick("Vertical", -1);
+        Press("A");
+        Stick("Vertical", 1);
+        Press("A");
+        AudioSource theme = Find<MenuMainLoop>().MusicTheme;
+        Type("call MenuMainLoop.UpgradeVideoFailed");
+        Assert.False(theme.isPlaying);
+        Press("A");
+        Assert.True(theme.isPlaying);
+
+        Type("set TVControls.GfxLowestToggle.isOn true", "call MenuMainLoop.TutorialPlayClicked");
+        Assert.False(Find<MainLoop>().TutorialTeasersObj.activeSelf);
+    }
+
+    [Fact]
     public void PauseMenuReachesTrackerFromQuest()
     {
         Round();
