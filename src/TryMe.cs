@@ -32,10 +32,10 @@ public class TryMe : MonoBehaviour
     /// </summary>
     public Sprite[] TryMeReplaceSprite = new Sprite[30];
 
-    void Start()
+    void Awake()
     {
-        // Restores the slot shown last session. GetInt returns 0 when the key is missing, so a
-        // first run starts from slot 0 and the first advance moves to slot 1.
+        // Restores the slot shown last session, before OnEnable's slide-in advances it. GetInt
+        // returns 0 when the key is missing, so a first run starts from slot 0.
         TryMeNo = PlayerPrefs.GetInt("TryMeNo");
         // These checks are not exclusive. If several flags are set, the last true one wins, and if
         // none is set IsMeNo stays 0, so slot 0 is skipped instead.
@@ -89,7 +89,7 @@ public class TryMe : MonoBehaviour
 
     void OnEnable()
     {
-        // Skipped on the Win10 and FB builds, so those builds only advance when Start runs.
+        // Skipped on the Win10 and FB builds, so those builds only advance when Awake runs.
         if (!SceneController.Win10Version && !SceneController.FBVersion)
         {
             TryMeSlideIn();

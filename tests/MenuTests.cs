@@ -211,11 +211,19 @@ public class MenuTests : Play
     [InlineData("IceAgeGame AndroidVersion AmazonVersion", 6)]
     [InlineData("IceAgeGame UniversalVersion", 6)]
     [InlineData("IceAgeGame MacVersion", 7)]
-    [InlineData("AssassinGame MacVersion", 4)]
+    [InlineData("AssassinGame MacVersion", 7)]
     public void TryMeStartsOnTheNextSlotTheStoreAllows(string flags, int slot)
     {
         Boot(flags);
         Assert.Equal(slot, Find<TryMe>().TryMeNo);
+    }
+
+    [Fact]
+    public void TryMeGoesOnFromTheSlotSavedLastBoot()
+    {
+        PlayerPrefs.SetInt("TryMeNo", 2);
+        Boot("IceAgeGame AndroidVersion");
+        Assert.Equal(7, Find<TryMe>().TryMeNo);
     }
 
     [Theory]
