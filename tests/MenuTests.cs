@@ -217,6 +217,14 @@ public class MenuTests : Play
         Assert.Equal(slot, Find<TryMe>().TryMeNo);
     }
 
+    [Fact]
+    public void TryMeGoesOnFromTheSlotSavedLastBoot()
+    {
+        PlayerPrefs.SetInt("TryMeNo", 2);
+        Boot("IceAgeGame AndroidVersion");
+        Assert.Equal(7, Find<TryMe>().TryMeNo);
+    }
+
     [Theory]
     [InlineData("AndroidVersion", false, "market://details?id=com.ixdaro.safari")]
     [InlineData("AndroidVersion AmazonVersion", false, "amzn://apps/android?p=com.ixdaro.safarikindle")]

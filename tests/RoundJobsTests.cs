@@ -57,6 +57,17 @@ public class RoundJobsTests : Play
     }
 
     [Fact]
+    public void SavedBulletsShowAtTheNextBoot()
+    {
+        PlayerPrefs.SetInt("GunClipsNo", 2);
+        PlayerPrefs.SetInt("bullets", 4);
+        MainLoop round = Round("IceAgeGame", "AndroidVersion");
+
+        Assert.True(round.GunClipBullets[4].activeSelf);
+        Assert.False(round.GunClipBullets[5].activeSelf);
+    }
+
+    [Fact]
     public void TutorialRunsWithItsSliderAndEndsInANormalRound()
     {
         PlayerPrefs.SetFloat("ControlsSlider", 0.99f);
@@ -134,6 +145,18 @@ public class RoundJobsTests : Play
     }
 
     [Fact]
+    public void DeathFadeGoesBackToTheMenuAndTheNextRoundStartsAt15Percent()
+    {
+        MainLoop round = Round("IceAgeGame", "AndroidVersion");
+        Type("call MainLoop.HealthMinus 100", "call MainLoop.BloodFinished", "call MainLoop.GameFadeOut", "frames 30");
+        Assert.True(round.InMenu && Find<MenuMainLoop>().MenuScreen);
+
+        Type("call MenuMainLoop.PlayClicked", "frames 60");
+        Assert.False(round.InMenu || Find<AIHumanCharacterController>().RangerDead);
+        Assert.Equal("15%", round.HealthPercentLabel.text);
+    }
+
+    [Fact]
     public void DangerPanelShowsWhileADangerGroupIsNearAndHidesAfter125Frames()
     {
         MainLoop round = Round("IceAgeGame", "AndroidVersion");
@@ -193,7 +216,7 @@ public class RoundJobsTests : Play
     {
         MainLoop round = Round("IceAgeGame", "AndroidVersion", "AllUnlockedVersion");
         Assert.True(round.TrackerButtonObj.activeSelf);
-        Type("set MainLoop.Ranger.position (5,0,5)", "set MainLoop.TrackerTargetTransform.position (100,0,50)", "call MainLoop.TrackerToggle", "call MainLoop.TrackerUpdate", "frames 1");
+        Type("set MainLoop.Ranger.position (5,0,5)", "set MainLoop.TrackerTargetTransform.position (100,0,50)", "call MainLoop.TrackerToggle", "frames 90");
 
         Assert.True(round.StarBurstTrackerObj.activeSelf && round.TrackerSymbolOn.activeSelf && round.StarBurstNavMeshAgent.enabled);
         Assert.Equal(new Vector3(100, 0, 50), round.StarBurstNavMeshAgent.destination);
@@ -202,6 +225,14 @@ public class RoundJobsTests : Play
 
         Type("call MainLoop.TrackerToggle");
         Assert.False(round.StarBurstTrackerObj.activeSelf || round.TrackerSymbolOn.activeSelf);
+    }
+
+    [Fact]
+    public void TrackerStaysPutInTheTutorial()
+    {
+        Start("IceAgeGame", "AndroidVersion", "AllUnlockedVersion");
+        Type("frames 300", "call MenuMainLoop.TutorialPlayClicked", "set MainLoop.TrackerTargetTransform.position (100,0,50)", "call MainLoop.TrackerToggle", "frames 90");
+        Assert.Equal(Vector3.zero, Find<MainLoop>().StarBurstNavMeshAgent.destination);
     }
 
     [Fact]
