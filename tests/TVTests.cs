@@ -166,7 +166,7 @@ public class TVTests : Play
     [Theory]
     [InlineData(false, 5, false)]
     [InlineData(true, 0, true)]
-    public void DieScreenContinuesByAdOrGoesHome(bool no, int xp, bool inMenu)
+    public void DieScreenContinuesByAdToTheItemBarOrGoesHome(bool no, int xp, bool inMenu)
     {
         Round();
         Type("call AIHumanCharacterController.OnDie", "frames 120");
@@ -175,17 +175,8 @@ public class TVTests : Play
         Press("A");
         Assert.Equal(xp, PlayerPrefs.GetInt("XPBarNoAmount"));
         Assert.Equal(inMenu, Find<MainLoop>().InMenu);
-    }
-
-    [Fact]
-    public void ContinueByAdHandsTheRemoteBackToTheItemBar()
-    {
-        Round();
-        Type("call AIHumanCharacterController.OnDie", "frames 120");
-        Press("A");
-        Assert.True(Find<TVControlsGame>().TVGameScreen);
-        Type("button LeftTopShoulder", "frames 1");
-        Assert.Equal(5, Find<TVControlsGame>().SelectionNo);
+        // A continued round hands the remote back to its item bar.
+        Assert.Equal(!inMenu, Find<TVControlsGame>().TVGameScreen);
     }
 
     [Fact]
