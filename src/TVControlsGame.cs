@@ -1183,7 +1183,7 @@ public class TVControlsGame : MonoBehaviour
 				{
 				SecondMinNo++;
 				}
-			if (AIHumanCharacterController.ItemMinesObj.activeSelf == false)
+			if (AIHumanCharacterController.ItemMirrorObj.activeSelf == false && AIHumanCharacterController.ItemMinesObj.activeSelf == false)
 				{
 				SecondMinNo++;
 				}

@@ -163,6 +163,18 @@ public class TVTests : Play
         Assert.Equal(6, Find<TVControlsGame>().SelectionNo);
     }
 
+    [Fact]
+    public void RightShoulderStopsAtTheMirrorWhenTheMinesAreHidden()
+    {
+        PlayerPrefs.SetInt("ShopSQBought36", 1);
+        PlayerPrefs.SetInt("ShopSQBought41", 1);
+        Round();
+        Type("call TVControlsGame.MediKitsButtonActivate");
+        Press("RightTopShoulder");
+        Press("RightTopShoulder");
+        Assert.Equal(7, Find<TVControlsGame>().SelectionNo);
+    }
+
     [Theory]
     [InlineData(false, 5, false)]
     [InlineData(true, 0, true)]
