@@ -707,7 +707,7 @@ public class NGUIMessages : MonoBehaviour
                     if (MapDoedicurusTransform != null)
                     {
                         MapGCDoedicurusTransform.position = MapDoedicurusTransform.position;
-                        MapGCDoedicurusTransform.position = new Vector3(MapGCDoedicurusTransform.position.x, 47f, MapGCDoedicurusTransform.position.z);
+                        MapGCDoedicurusTransform.position = new Vector3(MapGCDoedicurusTransform.position.x, 7f, MapGCDoedicurusTransform.position.z);
                     }
                     else 
                     {
