@@ -273,23 +273,9 @@ public class W10Ads : MonoBehaviour
 		isMicroSoftReadyAd = false;
 
 		// Only this handler sets the ready flags. The flags stay false until the plugin reports a
-		// loaded ad, so AdShow does nothing until then.
-		WSANativeInterstitialAd.AdReady += (WSAInterstitialAdType adType) =>
-		{
-			// Microsoft ad is now ready to be displayed
-			if (adType == WSAInterstitialAdType.Microsoft) 
-			{
-				isMicroSoftReadyAd = true;
-			}
-
-			if (adType == WSAInterstitialAdType.Vungle) 
-			{
-
-				isVungleReadyAd = true;
-
-
-			}
-		};
+		// loaded ad, so AdShow does nothing until then. Removing it first keeps one subscription.
+		WSANativeInterstitialAd.AdReady -= OnAdReady;
+		WSANativeInterstitialAd.AdReady += OnAdReady;
 
 		// A Vungle ad already reported ready is kept, not re-requested. Only a Vungle ad that is
 		// not yet ready gets a new request.
@@ -300,6 +286,23 @@ public class W10Ads : MonoBehaviour
 
 		// A Microsoft ad is requested on every call, whatever the current flag.
 		WSANativeInterstitialAd.RequestAd (WSAInterstitialAdType.Microsoft);
+	}
+
+	private void OnAdReady(WSAInterstitialAdType adType)
+	{
+		// Microsoft ad is now ready to be displayed
+		if (adType == WSAInterstitialAdType.Microsoft) 
+		{
+			isMicroSoftReadyAd = true;
+		}
+
+		if (adType == WSAInterstitialAdType.Vungle) 
+		{
+
+			isVungleReadyAd = true;
+
+
+		}
 	}
 
 	/// <summary>
