@@ -113,7 +113,7 @@ public class AdTests : Play
         Assert.EndsWith("[ads] Microsoft banner hidden\n", Output.Replace("\r", ""));
     }
 
-    // F19: a shown Vungle video is spent, so the next tap asks for a new one.
+    // A shown Vungle video is spent, so the next tap asks for a new one.
     [Fact]
     public void AShownVungleVideoIsNotShownAgain()
     {

@@ -48,7 +48,7 @@ public class WorldTests : Play
 
     [Theory]
     [InlineData(12, 2)]
-    [InlineData(1, 0)] // the only branch/mound is the one the animal left: it stays used (F18)
+    [InlineData(1, 0)] // the only branch/mound is the one the animal left: it stays used
     public void MonkeysAndMeerkatsMoveToABranchOrMoundAndKeepTheUsedFlagsRight(int spots, int animal)
     {
         PlayRound("Safari2Game", "AndroidVersion");
