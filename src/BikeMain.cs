@@ -237,7 +237,7 @@ public class BikeMain : MonoBehaviour
                 EnterCounterNo -= 1;
                 if (EnterCounterNo > 0)
                 {
-                    EnterCounterRenderer.material.mainTexture = SpinCountNosTexture[EnterCounterNo] as Texture;
+                    EnterCounterRenderer.material.mainTexture = SpinCountNosTexture[EnterCounterNo];
                 }
                 if (EnterCounterNo == 0)
                 {
@@ -348,7 +348,7 @@ public class BikeMain : MonoBehaviour
                     EnterCounterObj.SetActive(true);
                     EnterCounterNo = 5;
                     EnterCounterWait = 0;
-                    EnterCounterRenderer.material.mainTexture = SpinCountNosTexture[EnterCounterNo] as Texture;
+                    EnterCounterRenderer.material.mainTexture = SpinCountNosTexture[EnterCounterNo];
                     EnterCounterTrans.LookAt(CameraTransform, Vector3.up);
 
                     BikeEngineRevSound[0].Stop();
