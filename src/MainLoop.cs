@@ -404,7 +404,6 @@ public class MainLoop : MonoBehaviour
     public AndroidFacebookHost AndroidFacebookHost;
     public DayNight DayNight;
 
-    private GameObject GameObj;
     private GameObject[] GameObjs;
     private Renderer OurMasterRenderer;
 
@@ -412,7 +411,7 @@ public class MainLoop : MonoBehaviour
     private float y;
     private float z;
 
-    private int rndIntNo;
+    private int rewardCount;
 
     private int iLoop = 0;
     private int TmpLoadValue = 0;
@@ -824,8 +823,7 @@ public class MainLoop : MonoBehaviour
         // The 4x4 game has no portal, so the portal mirror is destroyed here.
         if (Safari4x4Game)
         {
-            GameObj = GameObject.Find("PortalMirror");
-            Destroy(GameObj);
+            Destroy(GameObject.Find("PortalMirror"));
         }
 
         // The character is placed and the ranger position synced at the end of setup, after all
@@ -887,9 +885,9 @@ public class MainLoop : MonoBehaviour
         {
             // This is an integer range 0..9, so each ad network order is tried first on half of
             // the deaths.
-            int iLoop = UnityEngine.Random.Range(0, 10);
+            int adOrderRoll = UnityEngine.Random.Range(0, 10);
 
-            if (iLoop < 5)
+            if (adOrderRoll < 5)
             {
                 //gameadc
                 if (MenuMainLoop.GameADCAdManager.VideoAvailable)
@@ -1306,41 +1304,41 @@ public class MainLoop : MonoBehaviour
         // LanguageNo selects one of nine message tables (0..8). Any other value leaves the
         // previous TweetMessageString as it was. Each table needs at least 15 entries, because
         // MenuTweetNo ranges over 0..14.
-        int iLoop = PlayerPrefs.GetInt("LanguageNo");
+        int languageNo = PlayerPrefs.GetInt("LanguageNo");
 
-        if (iLoop == 0)
+        if (languageNo == 0)
         {
             TweetMessageString = OurAIHumanCharController.PostMessages0String[MenuTweetNo];
         }
-        if (iLoop == 1)
+        if (languageNo == 1)
         {
             TweetMessageString = OurAIHumanCharController.PostMessages1String[MenuTweetNo];
         }
-        if (iLoop == 2)
+        if (languageNo == 2)
         {
             TweetMessageString = OurAIHumanCharController.PostMessages2String[MenuTweetNo];
         }
-        if (iLoop == 3)
+        if (languageNo == 3)
         {
             TweetMessageString = OurAIHumanCharController.PostMessages3String[MenuTweetNo];
         }
-        if (iLoop == 4)
+        if (languageNo == 4)
         {
             TweetMessageString = OurAIHumanCharController.PostMessages4String[MenuTweetNo];
         }
-        if (iLoop == 5)
+        if (languageNo == 5)
         {
             TweetMessageString = OurAIHumanCharController.PostMessages5String[MenuTweetNo];
         }
-        if (iLoop == 6)
+        if (languageNo == 6)
         {
             TweetMessageString = OurAIHumanCharController.PostMessages6String[MenuTweetNo];
         }
-        if (iLoop == 7)
+        if (languageNo == 7)
         {
             TweetMessageString = OurAIHumanCharController.PostMessages7String[MenuTweetNo];
         }
-        if (iLoop == 8)
+        if (languageNo == 8)
         {
             TweetMessageString = OurAIHumanCharController.PostMessages8String[MenuTweetNo];
         }
@@ -2372,7 +2370,7 @@ public class MainLoop : MonoBehaviour
                     ParachuteTransform.position = new Vector3(
                        UnityEngine.Random.Range(30, 500),
                       ParachuteTransform.position.y,
-                      UnityEngine.Random.Range(00, 450));
+                      UnityEngine.Random.Range(0, 450));
                 }
             }
         }
@@ -2455,8 +2453,8 @@ public class MainLoop : MonoBehaviour
                 ParachuteRewardsObj[iLoop].SetActive(false);
             }
             //Number of rewards in each chest
-            rndIntNo = UnityEngine.Random.Range(1, 4);
-            for (int rewardNo = 0; rewardNo < rndIntNo; rewardNo++)
+            rewardCount = UnityEngine.Random.Range(1, 4);
+            for (int rewardNo = 0; rewardNo < rewardCount; rewardNo++)
             {
                 ParachuteRewardsObj[rewardNo].SetActive(true);
                 // Velocity is zeroed and the object is moved to the burst point before the force
@@ -2472,7 +2470,7 @@ public class MainLoop : MonoBehaviour
 
                 ParachuteRewardsRigidbody[rewardNo].AddExplosionForce(
                     UnityEngine.Random.Range(400, 750),
-                    ParachuteStartTrans.transform.position,
+                    ParachuteStartTrans.position,
                     3,
                     4);
             }
@@ -2486,7 +2484,7 @@ public class MainLoop : MonoBehaviour
                     0, 0, 0));
                 ParachuteBoxPartsRigidbody[iLoop].AddExplosionForce(
                     UnityEngine.Random.Range(80, 250),
-                    ParachuteBoxStartTrans.transform.position,
+                    ParachuteBoxStartTrans.position,
                     3,
                     0.3f);
             }
