@@ -32,19 +32,19 @@ public class SmoothLookAt : MonoBehaviour
 		{
 			if (smooth)
 			{
-				Quaternion quaternion = Quaternion.LookRotation(target.position - OurTransform.position);
-				OurTransform.rotation = Quaternion.Slerp(OurTransform.rotation, quaternion, Time.deltaTime * damping);
+				Quaternion targetRotation = Quaternion.LookRotation(target.position - OurTransform.position);
+				OurTransform.rotation = Quaternion.Slerp(OurTransform.rotation, targetRotation, Time.deltaTime * damping);
 			}
 			else
 			{
 				// The target's height is replaced with our own, so the direction stays horizontal
 				// and the object never tilts up or down.
-				Vector3 normalized = (new Vector3(target.position.x, OurTransform.position.y, target.position.z) - OurTransform.position).normalized;
-				OurTransform.rotation = Quaternion.FromToRotation(-Vector3.forward, normalized);
+				Vector3 flatDirection = (new Vector3(target.position.x, OurTransform.position.y, target.position.z) - OurTransform.position).normalized;
+				OurTransform.rotation = Quaternion.FromToRotation(-Vector3.forward, flatDirection);
 				if (UseAphaFade)
 				{
-					float magnitude = (target.position - OurTransform.position).magnitude;
-					if (magnitude < minDistance)
+					float distance = (target.position - OurTransform.position).magnitude;
+					if (distance < minDistance)
 					{
 						// Each frame alpha moves 2×deltaTime of the remaining gap toward 0. At 60
 						// fps that is about 3%, so the fade takes a couple of seconds.

@@ -1537,16 +1537,16 @@ public class StillAnimationFrame : MonoBehaviour
 		// FreezeFrame at runtime sets all of them back to normal speed on the next frame.
 		if (FreezeFrame)
 		{
-			foreach (AnimationState item in OurAnimation)
+			foreach (AnimationState state in OurAnimation)
 			{
-				item.speed = 0f;
+				state.speed = 0f;
 			}
 		}
 		else
 		{
-			foreach (AnimationState item2 in OurAnimation)
+			foreach (AnimationState state in OurAnimation)
 			{
-				item2.speed = 1f;
+				state.speed = 1f;
 			}
 		}
 	}
