@@ -903,7 +903,7 @@ public class BikeMain : MonoBehaviour
         else
         {
             BikeStartTransform.position = new Vector3(375.9831f, 1.624f, 38.125f);
-            BikeStartTransform.rotation = Quaternion.Euler(-0, -176.8763f, 0);
+            BikeStartTransform.rotation = Quaternion.Euler(0, -176.8763f, 0);
         }
 
         OffBikeCountNo = 0;

@@ -25,8 +25,7 @@ using System.Collections;
 	}
 	
 	// Scale is forced to 20 while waiting; Update does not change it until the wait ends.
-	var MiniViewScale = new Vector3 (20f,20f,20f);
-	transform.localScale = MiniViewScale;
+	transform.localScale = new Vector3 (20f,20f,20f);
 		
 	StartCoroutine(Wait());	
 	}
