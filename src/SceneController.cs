@@ -66,7 +66,7 @@ public class SceneController : MonoBehaviour
     public Transform MallardSpawnTransform;
     public Transform RaptorSpawnTransform;
     public Transform VelociraptorSpawnTransform;
-    int PrefAm;
+    int SpawnPointNo;
     int InfiniteLoopCount;
     public int InsectorsaurusDeadCount;
     public int BeeDeadCount;
@@ -191,17 +191,17 @@ public class SceneController : MonoBehaviour
         iLoop = 0;
         while (iLoop < 10)
         {
-            PrefAm = Random.Range(0, HiveSpawnMax);
+            SpawnPointNo = Random.Range(0, HiveSpawnMax);
             InfiniteLoopCount = 0;
-            while(HiveUsed[PrefAm])
+            while(HiveUsed[SpawnPointNo])
             {
-                PrefAm = Random.Range(0, HiveSpawnMax);
+                SpawnPointNo = Random.Range(0, HiveSpawnMax);
                 ++InfiniteLoopCount;
                 if (InfiniteLoopCount > 15)
                     break;
             }
-            HivesTransform[iLoop].position = HiveSpawnTransform[PrefAm].position;
-            HiveUsed[PrefAm] = true;
+            HivesTransform[iLoop].position = HiveSpawnTransform[SpawnPointNo].position;
+            HiveUsed[SpawnPointNo] = true;
             ++iLoop;
         }
     }
@@ -291,25 +291,25 @@ public class SceneController : MonoBehaviour
 
     public void NewMonkeySpawn()
     {
-        PrefAm = Random.Range(0, BranchSpawnMax);
-        MonkeyTransform[MonkeyNo].position = BranchSpawnTransform[PrefAm].position;
-        PrefAm = Random.Range(0, BranchSpawnMax);
-        MonkeyTransform[MonkeyNo].position = BranchSpawnTransform[PrefAm].position;
-        MonkeyTransform[MonkeyNo].rotation = BranchSpawnTransform[PrefAm].rotation;
+        SpawnPointNo = Random.Range(0, BranchSpawnMax);
+        MonkeyTransform[MonkeyNo].position = BranchSpawnTransform[SpawnPointNo].position;
+        SpawnPointNo = Random.Range(0, BranchSpawnMax);
+        MonkeyTransform[MonkeyNo].position = BranchSpawnTransform[SpawnPointNo].position;
+        MonkeyTransform[MonkeyNo].rotation = BranchSpawnTransform[SpawnPointNo].rotation;
         MonkeyBranchUsed[MonkeyPrevBranchNo[MonkeyNo]] = false;
-        MonkeyBranchUsed[PrefAm] = true;
-        MonkeyPrevBranchNo[MonkeyNo] = PrefAm;
+        MonkeyBranchUsed[SpawnPointNo] = true;
+        MonkeyPrevBranchNo[MonkeyNo] = SpawnPointNo;
     }
 
     public void NewMeerkatSpawn()
     {
-        PrefAm = Random.Range(0, MeerkatSpawnMax);
-        MeerkatTransform[MeerkatNo].position = MeerkatSpawnTransform[PrefAm].position;
-        PrefAm = Random.Range(0, MeerkatSpawnMax);
-        MeerkatTransform[MeerkatNo].position = MeerkatSpawnTransform[PrefAm].position;
-        MeerkatTransform[MeerkatNo].rotation = MeerkatSpawnTransform[PrefAm].rotation;
+        SpawnPointNo = Random.Range(0, MeerkatSpawnMax);
+        MeerkatTransform[MeerkatNo].position = MeerkatSpawnTransform[SpawnPointNo].position;
+        SpawnPointNo = Random.Range(0, MeerkatSpawnMax);
+        MeerkatTransform[MeerkatNo].position = MeerkatSpawnTransform[SpawnPointNo].position;
+        MeerkatTransform[MeerkatNo].rotation = MeerkatSpawnTransform[SpawnPointNo].rotation;
         MeerkatMoundUsed[MeerkatPrevMoundNo[MeerkatNo]] = false;
-        MeerkatMoundUsed[PrefAm] = true;
-        MeerkatPrevMoundNo[MeerkatNo] = PrefAm;
+        MeerkatMoundUsed[SpawnPointNo] = true;
+        MeerkatPrevMoundNo[MeerkatNo] = SpawnPointNo;
     }
 }
