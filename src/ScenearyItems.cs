@@ -112,13 +112,13 @@ public class ScenearyItems : MonoBehaviour
 	{
 		ZipLine.SetActive(false);
 		GameObjs = GameObject.FindGameObjectsWithTag("RockFaceSmushedMaster");
-		foreach (GameObject AdvertGameObj in GameObjs)
+		foreach (GameObject GroupObj in GameObjs)
 		{
 			// Each tagged group keeps the master renderer at child 0 and the pieces to light after
 			// it. Reordering the children copies lighting from the wrong renderer.
-			OurMasterRenderer = AdvertGameObj.transform.GetChild(0).transform.GetComponent<Renderer>();
-			Renderer PipsRenderer            = AdvertGameObj.transform.GetChild(1).transform.GetComponent<Renderer>();
-			Renderer GhostRockFaceARenderer = AdvertGameObj.transform.GetChild(2).transform.GetComponent<Renderer>();
+			OurMasterRenderer = GroupObj.transform.GetChild(0).GetComponent<Renderer>();
+			Renderer PipsRenderer            = GroupObj.transform.GetChild(1).GetComponent<Renderer>();
+			Renderer GhostRockFaceARenderer = GroupObj.transform.GetChild(2).GetComponent<Renderer>();
 			// Copying both lightmapIndex and lightmapScaleOffset makes a piece sample the same
 			// region of the same baked lightmap as its master. Copying only one of them gives
 			// mismatched lighting.
@@ -138,11 +138,11 @@ public class ScenearyItems : MonoBehaviour
 		GameObj = GameObject.FindGameObjectWithTag("Metal_Shack_A_BrokenMaster");
 		// OurMasterRenderer is shared by every group, so each group sets it before it copies.
 		OurMasterRenderer = GameObj.GetComponent<Renderer>();
-		foreach (GameObject AdvertGameObj in GameObjs)
+		foreach (GameObject PieceObj in GameObjs)
 		{
-			Renderer AdvertGameObjRenderer = AdvertGameObj.GetComponent<Renderer>();
-			AdvertGameObjRenderer.lightmapIndex      = OurMasterRenderer.lightmapIndex;
-			AdvertGameObjRenderer.lightmapScaleOffset = OurMasterRenderer.lightmapScaleOffset;
+			Renderer PieceRenderer = PieceObj.GetComponent<Renderer>();
+			PieceRenderer.lightmapIndex      = OurMasterRenderer.lightmapIndex;
+			PieceRenderer.lightmapScaleOffset = OurMasterRenderer.lightmapScaleOffset;
 		}
 		// The broken-shack master is hidden only after its renderer has been read. Turning it off
 		// earlier leaves the master search empty, and GetComponent then fails.
@@ -156,34 +156,34 @@ public class ScenearyItems : MonoBehaviour
 		GameObjs = GameObject.FindGameObjectsWithTag("BrokenTent");
 		GameObj  = GameObject.FindGameObjectWithTag("BrokenTentMaster");
 		OurMasterRenderer = GameObj.GetComponent<Renderer>();
-		foreach (GameObject AdvertGameObj in GameObjs)
+		foreach (GameObject PieceObj in GameObjs)
 		{
-			Renderer AdvertGameObjRenderer = AdvertGameObj.GetComponent<Renderer>();
-			AdvertGameObjRenderer.lightmapIndex      = OurMasterRenderer.lightmapIndex;
-			AdvertGameObjRenderer.lightmapScaleOffset = OurMasterRenderer.lightmapScaleOffset;
+			Renderer PieceRenderer = PieceObj.GetComponent<Renderer>();
+			PieceRenderer.lightmapIndex      = OurMasterRenderer.lightmapIndex;
+			PieceRenderer.lightmapScaleOffset = OurMasterRenderer.lightmapScaleOffset;
 		}
 		for (int Loop = 0; Loop < TentsBrokenObjs.Length; Loop++)
 			TentsBrokenObjs[Loop].SetActive(false);
 			
 		GameObjs = GameObject.FindGameObjectsWithTag("Roots_MasterLOD0");
-		foreach (GameObject AdvertGameObj in GameObjs)
+		foreach (GameObject GroupObj in GameObjs)
 		{
-			OurMasterRenderer = AdvertGameObj.transform.GetChild(0).transform.GetComponent<Renderer>();
-			Renderer RootsALOD0Renderer = AdvertGameObj.transform.GetChild(1).transform.GetComponent<Renderer>();
-			Renderer RootsBLOD0Renderer = AdvertGameObj.transform.GetChild(2).transform.GetComponent<Renderer>();
+			OurMasterRenderer = GroupObj.transform.GetChild(0).GetComponent<Renderer>();
+			Renderer RootsALOD0Renderer = GroupObj.transform.GetChild(1).GetComponent<Renderer>();
+			Renderer RootsBLOD0Renderer = GroupObj.transform.GetChild(2).GetComponent<Renderer>();
 			RootsALOD0Renderer.lightmapIndex      = OurMasterRenderer.lightmapIndex;
 			RootsALOD0Renderer.lightmapScaleOffset = OurMasterRenderer.lightmapScaleOffset;
 			RootsBLOD0Renderer.lightmapIndex      = OurMasterRenderer.lightmapIndex;
 			RootsBLOD0Renderer.lightmapScaleOffset = OurMasterRenderer.lightmapScaleOffset;
 		}
 		GameObjs = GameObject.FindGameObjectsWithTag("Boulder_AMaster");
-		foreach (GameObject AdvertGameObj in GameObjs)
+		foreach (GameObject GroupObj in GameObjs)
 		{
-			OurMasterRenderer = AdvertGameObj.transform.GetChild(0).transform.GetComponent<Renderer>();
+			OurMasterRenderer = GroupObj.transform.GetChild(0).GetComponent<Renderer>();
 			// Boulders hold three LOD renderers at children 1 to 3, all lit from child 0.
-			Renderer BoulderALOD0Renderer = AdvertGameObj.transform.GetChild(1).transform.GetComponent<Renderer>();
-			Renderer BoulderALOD1Renderer = AdvertGameObj.transform.GetChild(2).transform.GetComponent<Renderer>();
-			Renderer BoulderALOD2Renderer = AdvertGameObj.transform.GetChild(3).transform.GetComponent<Renderer>();
+			Renderer BoulderALOD0Renderer = GroupObj.transform.GetChild(1).GetComponent<Renderer>();
+			Renderer BoulderALOD1Renderer = GroupObj.transform.GetChild(2).GetComponent<Renderer>();
+			Renderer BoulderALOD2Renderer = GroupObj.transform.GetChild(3).GetComponent<Renderer>();
 			BoulderALOD0Renderer.lightmapIndex      = OurMasterRenderer.lightmapIndex;
 			BoulderALOD0Renderer.lightmapScaleOffset = OurMasterRenderer.lightmapScaleOffset;
 			BoulderALOD1Renderer.lightmapIndex      = OurMasterRenderer.lightmapIndex;
@@ -192,32 +192,32 @@ public class ScenearyItems : MonoBehaviour
 			BoulderALOD2Renderer.lightmapScaleOffset = OurMasterRenderer.lightmapScaleOffset;
 		}
 		GameObjs = GameObject.FindGameObjectsWithTag("Boulder_BMaster");
-		foreach (GameObject AdvertGameObj in GameObjs)
+		foreach (GameObject GroupObj in GameObjs)
 		{
-			OurMasterRenderer = AdvertGameObj.transform.GetChild(0).transform.GetComponent<Renderer>();
-			Renderer BoulderBLOD0Renderer = AdvertGameObj.transform.GetChild(1).transform.GetComponent<Renderer>();
-			Renderer BoulderALOD1Renderer = AdvertGameObj.transform.GetChild(2).transform.GetComponent<Renderer>();
-			Renderer BoulderALOD2Renderer = AdvertGameObj.transform.GetChild(3).transform.GetComponent<Renderer>();
+			OurMasterRenderer = GroupObj.transform.GetChild(0).GetComponent<Renderer>();
+			Renderer BoulderBLOD0Renderer = GroupObj.transform.GetChild(1).GetComponent<Renderer>();
+			Renderer BoulderBLOD1Renderer = GroupObj.transform.GetChild(2).GetComponent<Renderer>();
+			Renderer BoulderBLOD2Renderer = GroupObj.transform.GetChild(3).GetComponent<Renderer>();
 			BoulderBLOD0Renderer.lightmapIndex      = OurMasterRenderer.lightmapIndex;
 			BoulderBLOD0Renderer.lightmapScaleOffset = OurMasterRenderer.lightmapScaleOffset;
-			BoulderALOD1Renderer.lightmapIndex      = OurMasterRenderer.lightmapIndex;
-			BoulderALOD1Renderer.lightmapScaleOffset = OurMasterRenderer.lightmapScaleOffset;
-			BoulderALOD2Renderer.lightmapIndex      = OurMasterRenderer.lightmapIndex;
-			BoulderALOD2Renderer.lightmapScaleOffset = OurMasterRenderer.lightmapScaleOffset;
+			BoulderBLOD1Renderer.lightmapIndex      = OurMasterRenderer.lightmapIndex;
+			BoulderBLOD1Renderer.lightmapScaleOffset = OurMasterRenderer.lightmapScaleOffset;
+			BoulderBLOD2Renderer.lightmapIndex      = OurMasterRenderer.lightmapIndex;
+			BoulderBLOD2Renderer.lightmapScaleOffset = OurMasterRenderer.lightmapScaleOffset;
 		}
 		GameObjs = GameObject.FindGameObjectsWithTag("Boulder_CMaster");
-		foreach (GameObject AdvertGameObj in GameObjs)
+		foreach (GameObject GroupObj in GameObjs)
 		{
-			OurMasterRenderer = AdvertGameObj.transform.GetChild(0).transform.GetComponent<Renderer>();
-			Renderer BoulderCLOD0Renderer = AdvertGameObj.transform.GetChild(1).transform.GetComponent<Renderer>();
-			Renderer BoulderALOD1Renderer = AdvertGameObj.transform.GetChild(2).transform.GetComponent<Renderer>();
-			Renderer BoulderALOD2Renderer = AdvertGameObj.transform.GetChild(3).transform.GetComponent<Renderer>();
+			OurMasterRenderer = GroupObj.transform.GetChild(0).GetComponent<Renderer>();
+			Renderer BoulderCLOD0Renderer = GroupObj.transform.GetChild(1).GetComponent<Renderer>();
+			Renderer BoulderCLOD1Renderer = GroupObj.transform.GetChild(2).GetComponent<Renderer>();
+			Renderer BoulderCLOD2Renderer = GroupObj.transform.GetChild(3).GetComponent<Renderer>();
 			BoulderCLOD0Renderer.lightmapIndex      = OurMasterRenderer.lightmapIndex;
 			BoulderCLOD0Renderer.lightmapScaleOffset = OurMasterRenderer.lightmapScaleOffset;
-			BoulderALOD1Renderer.lightmapIndex      = OurMasterRenderer.lightmapIndex;
-			BoulderALOD1Renderer.lightmapScaleOffset = OurMasterRenderer.lightmapScaleOffset;
-			BoulderALOD2Renderer.lightmapIndex      = OurMasterRenderer.lightmapIndex;
-			BoulderALOD2Renderer.lightmapScaleOffset = OurMasterRenderer.lightmapScaleOffset;
+			BoulderCLOD1Renderer.lightmapIndex      = OurMasterRenderer.lightmapIndex;
+			BoulderCLOD1Renderer.lightmapScaleOffset = OurMasterRenderer.lightmapScaleOffset;
+			BoulderCLOD2Renderer.lightmapIndex      = OurMasterRenderer.lightmapIndex;
+			BoulderCLOD2Renderer.lightmapScaleOffset = OurMasterRenderer.lightmapScaleOffset;
 		}
 	}
 
