@@ -1,4 +1,4 @@
-// The menu scene's own Inspector values that its jobs need: the title tints of the menu buttons, and the upgrade list that the content arrows scroll.
+// The menu scene's own Inspector values that its scripts need: the title tints of the menu buttons, and the upgrade list that the content arrows scroll.
 using UnityEngine;
 
 public static partial class Scenes

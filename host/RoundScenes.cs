@@ -1,4 +1,4 @@
-// The game scene's own Inspector values that the round's jobs need: MainLoop's ranger is the
+// The game scene's own Inspector values that the round's scripts need: MainLoop's ranger is the
 // ranger object itself (its radar and supply drop pick-ups follow him), and the tutorial slider's
 // value-changed event, and what each title's upgrade list sells.
 using System.Linq;

@@ -50,7 +50,7 @@ namespace UnityEngine
             get { return rate; }
             set
             {
-                time = time;
+                time = Now();
                 rate = value;
             }
         }
@@ -80,7 +80,7 @@ namespace UnityEngine
 
     public class Animation : Behaviour, IEnumerable
     {
-        /// <summary>The lengths in seconds of the scenes' clips, by name, where a job reads past one second.</summary>
+        /// <summary>The lengths in seconds of the scenes' clips, by name, where a script reads past one second.</summary>
         public static readonly Dictionary<string, float> ClipLengths = new Dictionary<string, float>();
 
         readonly List<AnimationState> states = new List<AnimationState>();
