@@ -241,29 +241,29 @@ public class Scenery : MonoBehaviour
 		// instead of the lightmap one.
 		if (this.MenuMainLoop.FBVersion)
 		{
-			for (int j = 0; j < this.SceneryMaterial.Length; j++)
+			for (int i = 0; i < this.SceneryMaterial.Length; i++)
 			{
-				this.SceneryMaterial[j].shader = this.SceneryShaderMobileDiffuse;
+				this.SceneryMaterial[i].shader = this.SceneryShaderMobileDiffuse;
 			}
-			for (int k = 0; k < this.GameMaterial.Length; k++)
+			for (int i = 0; i < this.GameMaterial.Length; i++)
 			{
-				this.GameMaterial[k].shader = this.SceneryShaderMobileDiffuse;
+				this.GameMaterial[i].shader = this.SceneryShaderMobileDiffuse;
 			}
 		}
 		else
 		{
-			for (int l = 0; l < this.SceneryMaterial.Length; l++)
+			for (int i = 0; i < this.SceneryMaterial.Length; i++)
 			{
-				this.SceneryMaterial[l].shader = this.SceneryShaderMobileLightmap;
+				this.SceneryMaterial[i].shader = this.SceneryShaderMobileLightmap;
 			}
-			for (int m = 0; m < this.GameMaterial.Length; m++)
+			for (int i = 0; i < this.GameMaterial.Length; i++)
 			{
-				this.GameMaterial[m].shader = this.SceneryShaderMobileLightmap;
+				this.GameMaterial[i].shader = this.SceneryShaderMobileLightmap;
 			}
 		}
-		for (int n = 0; n < this.SceneryMaterialTransparant.Length; n++)
+		for (int i = 0; i < this.SceneryMaterialTransparant.Length; i++)
 		{
-			this.SceneryMaterialTransparant[n].shader = this.SceneryShaderTransMobile;
+			this.SceneryMaterialTransparant[i].shader = this.SceneryShaderTransMobile;
 		}
 	}
 
@@ -284,18 +284,18 @@ public class Scenery : MonoBehaviour
 			this.TerrainMaterial[i].shader = this.TerrainShaderDiffuse;
 			this.TerrainMaterial[i].color = this.RealLightSceneryColor;
 		}
-		for (int j = 0; j < this.SceneryMaterial.Length; j++)
+		for (int i = 0; i < this.SceneryMaterial.Length; i++)
 		{
 			// Solid materials reuse the mobile diffuse shader even in real-time lighting mode.
-			this.SceneryMaterial[j].shader = this.SceneryShaderMobileDiffuse;
+			this.SceneryMaterial[i].shader = this.SceneryShaderMobileDiffuse;
 		}
-		for (int k = 0; k < this.GameMaterial.Length; k++)
+		for (int i = 0; i < this.GameMaterial.Length; i++)
 		{
-			this.GameMaterial[k].shader = this.SceneryShaderMobileDiffuse;
+			this.GameMaterial[i].shader = this.SceneryShaderMobileDiffuse;
 		}
-		for (int l = 0; l < this.SceneryMaterialTransparant.Length; l++)
+		for (int i = 0; i < this.SceneryMaterialTransparant.Length; i++)
 		{
-			this.SceneryMaterialTransparant[l].shader = this.SceneryShaderTransDiffuse;
+			this.SceneryMaterialTransparant[i].shader = this.SceneryShaderTransDiffuse;
 		}
 	}
 
