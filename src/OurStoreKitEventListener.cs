@@ -123,10 +123,6 @@ public class OurStoreKitEventListener : MonoBehaviour, IStoreListener
     private static IStoreController controller;
     private static IExtensionProvider extensions;
 
-    public OurStoreKitEventListener()
-    {
-    }
-
     public void FindScripts()
     {
     }
