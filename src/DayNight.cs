@@ -45,7 +45,7 @@ public class DayNight : MonoBehaviour
         }
 
         // The sun is on the horizon at 6:00, overhead at 12:00 and below the ground at night.
-        DayNightTransform.rotation = Quaternion.Euler((timeInHours - 6.0f) * 15.0f, 0, 0);
+        DayNightTransform.rotation = Quaternion.Euler((timeInHours - DayStartHour) * 15.0f, 0, 0);
 
         ApplyTransition();
     }
